@@ -1,0 +1,50 @@
+using System;
+using System.Drawing.Text;
+using System.Drawing;
+
+namespace Webradio2.Fonts
+{
+    class RadioFont
+    {
+        /// <summary>
+        /// Each instance holds its own collection, filled on the first font request.
+        /// </summary>
+        readonly PrivateFontCollection pfc = new PrivateFontCollection();
+
+        private unsafe void LoadFont()
+        {
+            // The resource name must match the default namespace, folder and file name, or no
+            // stream is returned and the read throws.
+            System.IO.Stream fdata = GetType().Assembly.GetManifestResourceStream("Webradio2.Fonts.Anonymous.ttf");
+            byte[] fontdata = new byte[fdata.Length];
+            fdata.Read(fontdata, 0, (int)fdata.Length);
+            fdata.Close();
+
+            // The buffer stays pinned only for the AddMemoryFont call.
+            fixed (byte* pFonts = fontdata)
+                pfc.AddMemoryFont((IntPtr)pFonts, fontdata.Length);
+        }
+
+        /// <summary>
+        /// Returns the main font
+        /// </summary>
+        public Font GetMemFont(int size, FontStyle style)
+        {
+            // Loads only while the collection is empty; Families[0] is the embedded font.
+            if (pfc.Families.Length < 1) LoadFont();
+
+            return new Font(pfc.Families[0], size, style);
+        }
+
+        /// <summary>
+        /// Returns the main font
+        /// </summary>
+        public Font GetMemFont(int size)
+        {
+            if (pfc.Families.Length < 1) LoadFont();
+
+            return new Font(pfc.Families[0], size);
+        }
+
+    }
+}
