@@ -66,6 +66,8 @@ namespace Webradio2
       settings.ReadSettings(this);
 
       mnuPreset.Enabled = false;
+      // GetPresets ends with an Invoke, which needs the window handle to exist.
+      CreateHandle();
       var thr = new Thread(GetPresets);
       thr.Start();
 

@@ -30,10 +30,12 @@ namespace Webradio2.Fonts
         /// </summary>
         public Font GetMemFont(int size, FontStyle style)
         {
-            // Loads only while the collection is empty; Families[0] is the embedded font.
+            // Loads only while the collection is empty; Families[0] is the embedded font. The Font
+            // is made from its name, which Mono's System.Drawing can measure when the same font is
+            // installed; one made from the private family throws there.
             if (pfc.Families.Length < 1) LoadFont();
 
-            return new Font(pfc.Families[0], size, style);
+            return new Font(pfc.Families[0].Name, size, style);
         }
 
         /// <summary>
@@ -43,7 +45,7 @@ namespace Webradio2.Fonts
         {
             if (pfc.Families.Length < 1) LoadFont();
 
-            return new Font(pfc.Families[0], size);
+            return new Font(pfc.Families[0].Name, size);
         }
 
     }
