@@ -1,0 +1,220 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+using Un4seen.Bass;
+using Xunit;
+using static Webradio2.Tests.App;
+
+namespace Webradio2.Tests
+{
+    /// <summary>Start, playing stations and the controls of what plays.</summary>
+    public class PlayerTests
+    {
+        [Fact]
+        public void StartShowsStoppedWindowWithPresetsFavoritesAndTooltips()
+        {
+            Ui(() =>
+            {
+                File.WriteAllText(Config("favorites.xml"), "<favorites><favorite name=\"My Jazz\" url=\"http://x/y.pls\"/></favorites>");
+                MainForm form = Start();
+
+                Assert.Equal(new System.Drawing.Size(340, 199), form.Size);
+                Assert.Equal("Stopped", Radio(form).GetStationInfo.Station);
+                Assert.Equal("Granite Rock Radio", Get<ToolTip>(form, "toolTip1").GetToolTip(Get<Button>(form, "buttStation1")));
+                var presets = Get<ToolStripMenuItem>(form, "mnuPreset").DropDownItems;
+                Assert.Equal(new[] { "Rock", "Jazz", "80s" }, presets.Cast<ToolStripItem>().Select(i => i.Text));
+                Assert.Equal("Riff Factory", ((ToolStripMenuItem)presets[0]).DropDownItems[1].Text);
+                Assert.Equal("My Jazz", Get<ToolStripMenuItem>(form, "mnuFavorites").DropDownItems[0].Text);
+            });
+        }
+
+        [Fact]
+        public void PresetButtonPlaysFirstEntryOfItsPlaylistWithMetadata()
+        {
+            Ui(() =>
+            {
+                MainForm form = Start();
+                Get<Button>(form, "buttStation1").PerformClick();
+                StationInfo info = Playing(form);
+
+                Assert.Equal("Granite Rock Radio", info.Station);
+                Assert.Equal("The Pebbles", info.Artist);
+                Assert.Equal("Stone Road", info.Title);
+                Assert.Equal("MPEG-1/2 Layer III", info.StreamType);
+                Assert.Equal("64", info.Bitrate);
+                Pump(() => Radio(form).GetStreamPosition >= 1);
+                Click(form, "updateTimer_Tick");
+                Assert.Equal("Playing stream 1 of 2", Get<ToolStripStatusLabel>(form, "lblPlaylistPos").Text);
+                Assert.NotNull(Bass.BASS_ChannelGetTagsICY(Radio(form).GetStream));
+                Assert.NotNull(Get<PictureBox>(form, "pbVis").Image);
+                Assert.Contains(Server.Requests, r => r.Contains("shoutcast-playlist.pls?rn=1001") && r.EndsWith("proxied"));
+                Stop(form);
+            });
+        }
+
+        [Fact]
+        public void PresetsMenuPlaysTheDirectorysPlaylistForTheStationId()
+        {
+            Ui(() =>
+            {
+                MainForm form = Start();
+                var jazz = (ToolStripMenuItem)Get<ToolStripMenuItem>(form, "mnuPreset").DropDownItems[1];
+                jazz.DropDownItems[1].PerformClick();
+
+                Assert.Equal("Swing Street", Playing(form).Station);
+                Assert.Equal("http://shoutcast.com/sbin/shoutcast-playlist.pls?rn=2002", Radio(form).GetOriginalUrl);
+                Stop(form);
+            });
+        }
+
+        [Fact]
+        public void OpenUrlPlaysPlaylistFilesAndDirectStreams()
+        {
+            Ui(() =>
+            {
+                MainForm form = Start();
+                string asx = Path.Combine(Dir, "test.asx");
+                File.WriteAllText(asx, "<asx version=\"3.0\"><entry><REF href=\"http://127.0.0.1:" + Server.Port + "/stream/4001/1\"/></entry>"
+                    + "<entry><REF href=\"http://127.0.0.1:" + Server.Port + "/stream/4001/2\"/></entry></asx>");
+
+                When<OpenUrl>(dialog =>
+                {
+                    var text = Get<RichTextBox>(dialog, "txtStationUrl");
+                    text.Text = asx;
+                    Call(dialog, "txtStationUrl_KeyUp", text, new KeyEventArgs(Keys.Return));
+                });
+                Click(form, "mnuOpenURL_Click");
+                Assert.Equal("Synth City FM", Playing(form).Station);
+                Assert.Equal(2, Radio(form).GetPlaylistLength);
+
+                string direct = "http://127.0.0.1:" + Server.Port + "/stream/2001/1";
+                When<OpenUrl>(dialog => { Get<RichTextBox>(dialog, "txtStationUrl").Text = direct; dialog.DialogResult = DialogResult.OK; });
+                Click(form, "mnuOpenURL_Click");
+                Pump(() => Radio(form).GetStationInfo.Station == "Blue Note Lounge");
+                Assert.Equal(0, Radio(form).GetPlaylistLength);
+                Stop(form);
+            });
+        }
+
+        [Fact]
+        public void NextAndPreviousWrapAndAFiniteStreamMovesOnAtItsEnd()
+        {
+            Ui(() =>
+            {
+                MainForm form = Start();
+                RadioBass radio = Radio(form);
+                Get<Button>(form, "buttStation2").PerformClick();
+                Playing(form);
+                Get<Button>(form, "buttNext").PerformClick();
+                Pump(() => radio.GetPlaylistPos == 2 && radio.GetPlayerStatus == PlayerStatus.Playing);
+                Assert.EndsWith("/stream/1002/2", Radio(form).GetStationInfo.Url);
+                Get<Button>(form, "buttNext").PerformClick();
+                Pump(() => radio.GetPlaylistPos == 1 && radio.GetPlayerStatus == PlayerStatus.Playing);
+                Get<Button>(form, "buttPrevious").PerformClick();
+                Pump(() => radio.GetPlaylistPos == 2 && radio.GetPlayerStatus == PlayerStatus.Playing);
+                Stop(form);
+
+                string m3u = Path.Combine(Dir, "finite.m3u");
+                string file = "http://127.0.0.1:" + Server.Port + "/file/song.mp3";
+                File.WriteAllText(m3u, "#EXTM3U\n" + file + "\n" + file + "\n");
+                Call(form, "LoadStation", m3u);
+                Assert.Equal(PlayerStatus.Playing, radio.GetPlayerStatus);
+                int length = 0;
+                Pump(() => { length = Math.Max(length, radio.GetStreamLength); Click(form, "updateTimer_Tick"); return radio.GetPlaylistPos == 2; }, 15000);
+                Assert.Equal(6, length);
+                Stop(form);
+            });
+        }
+
+        [Fact]
+        public void StopEndsPlayback()
+        {
+            Ui(() =>
+            {
+                MainForm form = Start();
+                Get<Button>(form, "buttStation3").PerformClick();
+                Playing(form);
+                int stream = Radio(form).GetStream;
+                Pump(() => Get<System.Threading.Thread>(form, "loadThread").IsAlive == false);
+                Get<Button>(form, "buttStopPlaying").PerformClick();
+
+                Assert.Equal("Stopped", Radio(form).GetStationInfo.Station);
+                long position = Bass.BASS_ChannelGetPosition(stream);
+                Wait(500);
+                Assert.Equal(position, Bass.BASS_ChannelGetPosition(stream));
+            });
+        }
+
+        [Fact]
+        public void VolumeSliderAndMuteReachTheChannel()
+        {
+            Ui(() =>
+            {
+                MainForm form = Start();
+                Get<Button>(form, "buttStation4").PerformClick();
+                Playing(form);
+                Func<int> volume = () => Channel.Get(Radio(form).GetStream).Volume;
+
+                Get<Equalizer.EQSlider>(form, "tbVolume").Value = 20;
+                Assert.Equal(20, volume());
+                Click(form, "pbVolume_Click");
+                Assert.Equal(0, volume());
+                Assert.False(Get<Equalizer.EQSlider>(form, "tbVolume").Enabled);
+                Click(form, "toggleMuteToolStripMenuItem_Click");
+                Assert.Equal(20, volume());
+                Assert.True(Get<Equalizer.EQSlider>(form, "tbVolume").Enabled);
+                Stop(form);
+            });
+        }
+
+        [Fact]
+        public void ProxySettingIsSavedAndTheNextStreamGoesThroughIt()
+        {
+            Ui(() =>
+            {
+                MainForm form = Start();
+                When<FormProxy>(dialog =>
+                {
+                    Get<TextBox>(dialog, "txtProxyString").Text = "listener:secret@127.0.0.1:" + Server.Port;
+                    Get<Button>(dialog, "buttOk").PerformClick();
+                });
+                Click(form, "mnuProxy_Click");
+                Assert.Contains("listener:secret@127.0.0.1", File.ReadAllText(Config("proxy.xml")));
+
+                Get<Button>(form, "buttStation5").PerformClick();
+                Assert.Equal("Baroque and Roll", Playing(form).Station);
+                Assert.Contains(Server.Requests, r => r.Contains("/stream/3001/1") && r.EndsWith(" user listener"));
+                Stop(form);
+                Bass.BASS_SetConfig(BASSConfig.BASS_CONFIG_NET_PROXY, IntPtr.Zero);
+            });
+        }
+
+        [DllImport("libc")] static extern int dup(int fd);
+        [DllImport("libc")] static extern int dup2(int fd, int fd2);
+
+        [Fact]
+        public void MessengerReceivesWhatIsPlaying()
+        {
+            Ui(() =>
+            {
+                MainForm form = Start();
+                Get<Button>(form, "buttStation6").PerformClick();
+                StationInfo info = Playing(form);
+                form.MSNMenuItem = true;
+
+                string log = Path.Combine(Dir, "messenger.log");
+                int saved = dup(2);
+                using (var file = File.Create(log))
+                {
+                    dup2((int)file.SafeFileHandle.DangerousGetHandle(), 2);
+                    Click(form, "updateTimer_Tick");
+                    dup2(saved, 2);
+                }
+                Assert.Contains("messenger: \\0Music\\01\\0{0}\\0" + info.Artist + " - " + info.Title + "\\0\\0\\0\\0", File.ReadAllText(log));
+                Stop(form);
+            });
+        }
+    }
+}
