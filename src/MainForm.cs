@@ -739,7 +739,11 @@ namespace Webradio2
       if (!Directory.Exists(recPath))
         Directory.CreateDirectory(recPath);
 
-      Process.Start(recPath);
+      // Mono's shell execute does not reach the desktop's opener, so there it is started by name.
+      if (Environment.OSVersion.Platform == PlatformID.Unix)
+        Process.Start("xdg-open", "\"" + recPath + "\"");
+      else
+        Process.Start(recPath);
     }
 
     private void mnuProxy_Click(object sender, EventArgs e)

@@ -246,7 +246,11 @@ namespace Webradio2
 
 		private void mnuOpen_Click(object sender, System.EventArgs e)
 		{
-			if (lvFiles.SelectedItems.Count > 0)
+			// Mono's shell execute does not reach the desktop's opener, so there it is started by
+			// name, with the path's backslashes made slashes.
+			if (lvFiles.SelectedItems.Count > 0 && Environment.OSVersion.Platform == PlatformID.Unix)
+				Process.Start("xdg-open", "\"" + files[lvFiles.SelectedItems[0].Index].ToString().Replace('\\', '/') + "\"");
+			else if (lvFiles.SelectedItems.Count > 0)
 				Process.Start(files[lvFiles.SelectedItems[0].Index].ToString());
 		}
 

@@ -40,7 +40,7 @@ namespace Webradio2.Tests
         }
 
         public static string Encoders { get { return Path.Combine(Dir, "encoders"); } }
-        public static string Recordings { get { return Path.Combine(Dir, "recordings"); } }
+        public static string RecDir { get { return Path.Combine(Dir, "recordings"); } }
         public static string Config(string file) { return Path.Combine(Dir, "config", file); }
 
         public static void Link(string target, string name)
@@ -56,7 +56,7 @@ namespace Webradio2.Tests
             foreach (string f in Directory.GetFiles(Path.Combine(Dir, "config")))
                 if (!f.EndsWith("stations.xml")) File.Delete(f);
             File.WriteAllText(Config("stations.xml"), shippedStations);
-            if (Directory.Exists(Recordings)) Directory.Delete(Recordings, true);
+            if (Directory.Exists(RecDir)) Directory.Delete(RecDir, true);
             Exception error = null;
             var thread = new Thread(() =>
             {

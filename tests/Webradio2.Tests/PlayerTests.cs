@@ -121,9 +121,9 @@ namespace Webradio2.Tests
                 File.WriteAllText(m3u, "#EXTM3U\n" + file + "\n" + file + "\n");
                 Call(form, "LoadStation", m3u);
                 Assert.Equal(PlayerStatus.Playing, radio.GetPlayerStatus);
-                int length = 0;
-                Pump(() => { length = Math.Max(length, radio.GetStreamLength); Click(form, "updateTimer_Tick"); return radio.GetPlaylistPos == 2; }, 15000);
-                Assert.Equal(6, length);
+                int first = radio.GetStream;
+                Pump(() => { Click(form, "updateTimer_Tick"); return radio.GetPlaylistPos == 2; }, 15000);
+                Assert.Equal(6, (int)Bass.BASS_ChannelBytes2Seconds(first, Bass.BASS_ChannelGetLength(first)));
                 Stop(form);
             });
         }
