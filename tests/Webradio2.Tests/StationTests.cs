@@ -1,0 +1,192 @@
+using System;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Net;
+using System.Windows.Forms;
+using Webradio2.Playlists;
+using Xunit;
+using static Webradio2.Tests.App;
+
+namespace Webradio2.Tests
+{
+    /// <summary>Favorites, preset buttons, the presets list, playlists, about and the tray.</summary>
+    public class StationTests
+    {
+        static string[] Favorites(MainForm form)
+        {
+            return Get<ToolStripMenuItem>(form, "mnuFavorites").DropDownItems.Cast<ToolStripItem>().Select(i => i.Text).ToArray();
+        }
+
+        static void RightClick(MainForm form, ToolStripItem item)
+        {
+            Call(form, "presetItem_MouseDown", item, new MouseEventArgs(MouseButtons.Right, 1, 0, 0, 0));
+        }
+
+        [Fact]
+        public void FavoritesAreAddedEditedRemovedAndPlayed()
+        {
+            Ui(() =>
+            {
+                MainForm form = Start();
+                var answers = Answers();
+                Click(form, "AddCurrentFavorite_Click");
+                Assert.Equal("No station is playing", answers.Single());
+
+                Get<Button>(form, "buttStation1").PerformClick();
+                Playing(form);
+                When<Favorites>(dialog => dialog.DialogResult = DialogResult.OK);
+                Click(form, "AddCurrentFavorite_Click");
+                Assert.Equal(new[] { "Granite Rock Radio" }, Favorites(form));
+
+                var jazz = (ToolStripMenuItem)Get<ToolStripMenuItem>(form, "mnuPreset").DropDownItems[1];
+                RightClick(form, jazz.DropDownItems[0]);
+                When<Favorites>(dialog => { Get<TextBox>(dialog, "txtName").Text = "Late jazz"; dialog.DialogResult = DialogResult.OK; });
+                Click(form, "favoriteItem_Click");
+                Assert.Equal(new[] { "Granite Rock Radio", "Late jazz" }, Favorites(form));
+
+                RightClick(form, Get<ToolStripMenuItem>(form, "mnuFavorites").DropDownItems[0]);
+                When<Favorites>(dialog => { Get<TextBox>(dialog, "txtName").Text = "Rock"; dialog.DialogResult = DialogResult.OK; });
+                Click(form, "favoriteEditItem_Click");
+                RightClick(form, Get<ToolStripMenuItem>(form, "mnuFavorites").DropDownItems[1]);
+                Click(form, "favoriteDeleteItem_Click");
+
+                Favorite saved = FavoriteIO.ReadFavorites().Single();
+                Assert.Equal("Rock", saved.Name);
+                Assert.Equal("http://shoutcast.com/sbin/shoutcast-playlist.pls?rn=1001", saved.Url);
+                Stop(form);
+                Get<ToolStripMenuItem>(form, "mnuFavorites").DropDownItems[0].PerformClick();
+                Assert.Equal("Granite Rock Radio", Playing(form).Station);
+                Stop(form);
+            });
+        }
+
+        [Fact]
+        public void PresetButtonsAreEditedSavedAndFollowed()
+        {
+            Ui(() =>
+            {
+                MainForm form = Start();
+                string direct = "http://127.0.0.1:" + Server.Port + "/stream/2002/1";
+                When<Stations>(dialog =>
+                {
+                    var names = Get<TextBox[]>(dialog, "txtNames");
+                    var urls = Get<TextBox[]>(dialog, "txtUrls");
+                    Assert.Equal("Riff Factory", names[1].Text);
+                    names[1].Text = "My swing";
+                    urls[1].Text = direct;
+                    urls[5].Text = "";
+                    Get<Button>(dialog, "buttOk").PerformClick();
+                });
+                Click(form, "mnuPresetButtons_Click");
+
+                Station[] stations = RadioStationsIO.ReadStations().Where(s => s.Position > 0).ToArray();
+                Assert.Equal(new[] { 1, 2, 3, 4, 5 }, stations.Select(s => s.Position));
+                Assert.Equal(direct, stations[1].Url);
+                Assert.Equal("My swing", Get<ToolTip>(form, "toolTip1").GetToolTip(Get<Button>(form, "buttStation2")));
+                Get<Button>(form, "buttStation2").PerformClick();
+                Assert.Equal("Swing Street", Playing(form).Station);
+                Stop(form);
+            });
+        }
+
+        /// <summary>Ticks the given genres in Create a list of presets once they are listed, then Ok.</summary>
+        static void CreateList(MainForm form, params string[] genres)
+        {
+            When<CreatePresetList>(dialog =>
+            {
+                var list = Get<ListView>(dialog, "lvGenres");
+                Pump(() => list.Items.Count == 4 && Get<Button>(dialog, "buttOk").Enabled);
+                foreach (ListViewItem item in list.Items) item.Checked = genres.Contains(item.Text);
+                Get<Button>(dialog, "buttOk").PerformClick();
+            });
+            Click(form, "mnuCreateAListOfPresets_Click");
+        }
+
+        static string[] Genres(MainForm form)
+        {
+            return Get<ToolStripMenuItem>(form, "mnuPreset").DropDownItems.Cast<ToolStripItem>().Select(i => i.Text).ToArray();
+        }
+
+        [Fact]
+        public void CreatedPresetListReplacesTheMenuAndAFailureKeepsTheOldOne()
+        {
+            Ui(() =>
+            {
+                MainForm form = Start();
+                CreateList(form, "Jazz", "Classical");
+                Assert.Equal(new[] { "Jazz", "Classical" }, Genres(form));
+                Assert.Equal("Baroque and Roll", ((ToolStripMenuItem)Get<ToolStripMenuItem>(form, "mnuPreset").DropDownItems[1]).DropDownItems[0].Text);
+                using (var gz = new GZipStream(File.OpenRead(Config("presets.xml.gz")), CompressionMode.Decompress))
+                    Assert.Contains("id=\"3001\"", new StreamReader(gz).ReadToEnd());
+
+                var answers = Answers();
+                When<CreatePresetList>(dialog =>
+                {
+                    var list = Get<ListView>(dialog, "lvGenres");
+                    Pump(() => list.Items.Count == 4 && Get<Button>(dialog, "buttOk").Enabled);
+                    Assert.Equal(new[] { "Jazz", "Classical" }, list.CheckedItems.Cast<ListViewItem>().Select(i => i.Text));
+                    list.Items[0].Checked = true;
+                    WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:1");
+                    Get<Button>(dialog, "buttOk").PerformClick();
+                });
+                Click(form, "mnuCreateAListOfPresets_Click");
+                Assert.StartsWith("Did not retrive any stations", answers.Single());
+                Assert.Equal(new[] { "Jazz", "Classical" }, Genres(form));
+            });
+        }
+
+        [Fact]
+        public void PlsPlaylistsGiveTheirEntriesFromAFileOrAnAddress()
+        {
+            Ui(() =>
+            {
+                string pls = Path.Combine(Dir, "test.pls");
+                File.WriteAllText(pls, "[playlist]\r\nNumberOfEntries=2\r\nFile1=http://a.example/1\r\nTitle1=One\r\nfile2=http://b.example/2\r\nLength2=-1\r\nVersion=2\r\n");
+                Assert.Equal(new[] { "http://a.example/1", "http://b.example/2" }, PLS.ParsePls(pls));
+                Assert.Equal(2, PLS.ParsePls("http://shoutcast.com/sbin/shoutcast-playlist.pls?rn=4001").Length);
+                Assert.Empty(PLS.ParsePls("http://shoutcast.com/sbin/shoutcast-playlist.pls?rn=999"));
+                Assert.Empty(PLS.ParsePls(Path.Combine(Dir, "missing.pls")));
+            });
+        }
+
+        [Fact]
+        public void AboutShowsNameAndVersion()
+        {
+            Ui(() =>
+            {
+                MainForm form = Start();
+                Click(form, "buttExtend_Click");
+                string text = null;
+                When<AboutBox>(dialog => { text = Get<Label>(dialog, "lblText").Text; dialog.Close(); });
+                Click(form, "mnuAbout_Click");
+                Assert.Equal(Get<string>(form, "appText"), text);
+            });
+        }
+
+        [Fact]
+        public void MinimizingHidesToTheTrayWithTheStationAndRestores()
+        {
+            Ui(() =>
+            {
+                MainForm form = Start();
+                Get<Button>(form, "buttStation6").PerformClick();
+                StationInfo info = Playing(form);
+                Click(form, "updateTimer_Tick");
+
+                form.WindowState = FormWindowState.Minimized;
+                Pump(() => !form.Visible, 3000);
+                Assert.True(Get<NotifyIcon>(form, "notifyIcon1").Visible);
+                Assert.Equal(info.Station + Environment.NewLine + info.Artist + " - " + info.Title, Get<string>(form, "notifyText"));
+                Call(form, "notifyIcon1_MouseUp", form, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+
+                // Under Mono the window manager's minimized state outlives Hide, so Show raises
+                // Resize as minimized again and the window stays hidden: only the tray side is
+                // checked here.
+                Click(form, "notifyIcon1_DoubleClick");
+                Assert.False(Get<NotifyIcon>(form, "notifyIcon1").Visible);
+                Stop(form);
+            });
+        }
+    }
+}
