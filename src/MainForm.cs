@@ -66,9 +66,10 @@ namespace Webradio2
       settings.ReadSettings(this);
 
       mnuPreset.Enabled = false;
-      // GetPresets ends with an Invoke, which needs the window handle to exist.
+      // GetPresets ends with an Invoke, which needs the window handle to exist. The worker hands
+      // it to the UI thread: Mono binds a menu to the thread that builds it.
       CreateHandle();
-      var thr = new Thread(GetPresets);
+      var thr = new Thread(() => Invoke(new ThreadStart(GetPresets)));
       thr.Start();
 
       ReadFavorites();
@@ -241,9 +242,9 @@ namespace Webradio2
     }
 
     /// <summary>
-    /// Runs on a worker thread started by the constructor, and again on the UI thread from
-    /// mnuCreateAListOfPresets_Click. The presets menu stays disabled until the closing Invoke
-    /// re-enables it.
+    /// Runs on the UI thread, handed there by a worker thread that the constructor starts, and
+    /// again from mnuCreateAListOfPresets_Click. The presets menu stays disabled until the
+    /// closing Invoke re-enables it.
     /// </summary>
     private void GetPresets()
     {
@@ -305,7 +306,7 @@ namespace Webradio2
 
       fs.Close();
 
-      // Invoke marshals the enable back to the UI thread, because this method may run off it.
+      // Invoke on the UI thread runs the enable at once.
       Invoke(new EnablePresetsDelegate(EnablePresets));
     }
 
