@@ -26,6 +26,8 @@ namespace Webradio2.Tests
                 var presets = Get<ToolStripMenuItem>(form, "mnuPreset").DropDownItems;
                 Assert.Equal(new[] { "Rock", "Jazz", "80s" }, presets.Cast<ToolStripItem>().Select(i => i.Text));
                 Assert.Equal("Riff Factory", ((ToolStripMenuItem)presets[0]).DropDownItems[1].Text);
+                // The menu must belong to the UI thread, or Mono never shows it.
+                Assert.False(Get<ToolStripMenuItem>(form, "mnuPreset").DropDown.InvokeRequired);
                 Assert.Equal("My Jazz", Get<ToolStripMenuItem>(form, "mnuFavorites").DropDownItems[0].Text);
             });
         }
