@@ -78,14 +78,12 @@ namespace Un4seen.Bass.Misc
     /// <summary>Preamp gain on a channel; its value is kept while started.</summary>
     public class DSP_Gain
     {
-        public DSP_Gain(int channel, int priority) { ChannelHandle = channel; }
+        public DSP_Gain(int channel, int priority) { }
 
-        public int ChannelHandle { get; private set; }
         public double Gain_dBV { get; set; }
-        public bool IsAssigned { get; private set; }
 
-        public void Start() { IsAssigned = Channel.Get(ChannelHandle) != null; }
-        public void Stop() { IsAssigned = false; }
+        public void Start() { }
+        public void Stop() { }
     }
 
     public class Visuals

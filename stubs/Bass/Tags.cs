@@ -9,9 +9,8 @@ namespace Un4seen.Bass.AddOn.Tags
         public string title = string.Empty;
         public string artist = string.Empty;
         public string album = string.Empty;
-        public string filename;
 
-        public TAG_INFO(string url) { filename = url; }
+        public TAG_INFO(string url) { }
     }
 
     public static class BassTags
