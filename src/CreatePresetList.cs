@@ -231,12 +231,11 @@ namespace Webradio2 {
                         System.IO.File.Delete(presetFileGz + ".bak");
                     }
                     else {
-                        // something went wrong, copy resource as backup to file system and then make GZ.
+                        // something went wrong, copy the embedded list, already GZ, to the file system.
                         System.IO.Stream stream = Assembly.GetExecutingAssembly().GetManifestResourceStream("Webradio2.presets.xml.gz");
                         Byte[] buffer = new Byte[stream.Length];
                         stream.Read(buffer, 0, buffer.Length);
-                        System.IO.File.WriteAllBytes(presetFile, buffer);
-                        CreateGZip();
+                        System.IO.File.WriteAllBytes(presetFileGz, buffer);
                     }
                 } catch { }
 			}

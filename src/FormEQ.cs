@@ -892,8 +892,8 @@ namespace Webradio2
             EQ9Value = (int) (pre_EQ[8]*10);
             EQ10Value = (int) (pre_EQ[9]*10);
             // Setting slider values already triggers ValueChanged, which applies the gains while
-            // the equalizer is on. This call pushes all ten bands again regardless of that state.
-            setEQ();
+            // the equalizer is on. This call pushes all ten bands again while it is on.
+            if (EqRunning) setEQ();
 
             return _ok;
         }
@@ -1122,9 +1122,10 @@ namespace Webradio2
             {
                 pbOnOff.Image = Resources.player_record_on;
                 // Switching on builds the whole filter chain again on the last stream passed to
-                // InitEQ. While stream is 0 the per-band updates inside it all report failure.
-                InitEQ(stream);
+                // InitEQ, which applies the bands once the state is on. While stream is 0 the
+                // per-band updates inside it all report failure.
                 EqRunning = true;
+                InitEQ(stream);
             }
         }
 
@@ -1151,8 +1152,8 @@ namespace Webradio2
         {
             valueLabel.Text = (value/10).ToString(nfi);
             // Band changes reach the audio only while the equalizer is on. When it is off, only
-            // the label follows the slider, and the new value is applied at the next InitEQ
-            // through setEQ.
+            // the label follows the slider, and the new value is applied when it is turned on,
+            // through InitEQ.
             if (EQRunning) UpdateEQ(band, value);
         }
 
@@ -1270,7 +1271,7 @@ namespace Webradio2
 
             // Band 0 is read first so that the shared _eq object holds valid parameters before
             // each band is set. If the read fails, the center frequencies are skipped, but setEQ
-            // still runs.
+            // still runs while the equalizer is on; while it is off the bands stay at 0 dB.
             _eq.lBand = 0;
             _ok &= BassFx.BASS_FX_DSP_GetParameters(stream, _eq);
 
@@ -1289,7 +1290,7 @@ namespace Webradio2
                     _ok &= BassFx.BASS_FX_DSP_SetParameters(stream, _eq);
                 }
             }
-            _ok &= setEQ();
+            if (EqRunning) _ok &= setEQ();
 
             // The preamp takes its gain from the slider, not from the gain field, so the slider
             // position is what counts after InitEQ.

@@ -58,9 +58,9 @@ namespace Webradio2
         {
             get
             {
-                // Returns null when there are no custom encoders or the saved index is past the
-                // end of the list.
-                if (customEncoders.Count > selectedCustomEncoder)
+                // Returns null when there are no custom encoders or the saved index is -1 or past
+                // the end of the list.
+                if (selectedCustomEncoder >= 0 && customEncoders.Count > selectedCustomEncoder)
                     return (CustomEncoder)customEncoders[selectedCustomEncoder];
                 else
                     return null;

@@ -354,6 +354,8 @@ namespace Webradio2
                     this._myProxyPtr = Marshal.StringToHGlobalAnsi(frmProxy.ProxyString);
                     Bass.BASS_SetConfig(BASSConfig.BASS_CONFIG_NET_PROXY, this._myProxyPtr);
                 }
+                else
+                    Bass.BASS_SetConfig(BASSConfig.BASS_CONFIG_NET_PROXY, IntPtr.Zero);
                 #endregion
 
 

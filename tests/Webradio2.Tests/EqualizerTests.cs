@@ -51,6 +51,19 @@ namespace Webradio2.Tests
                 Assert.Equal(0f, Band(stream, 0));
                 Click(eq, "pbOnOff_Click");
                 Assert.Equal(10f, Band(stream, 0), 3);
+
+                // Off stays off through a preset and a new station; on again gives the preset.
+                System.Action<int> flat = s => { for (int band = 0; band < 10; band++) Assert.Equal(0f, Band(s, band)); };
+                Click(eq, "pbOnOff_Click");
+                Call(eq, "ToolStripMenuItem_Click", Get<ToolStripMenuItem>(eq, "popToolStripMenuItem"), System.EventArgs.Empty);
+                flat(stream);
+                Get<Button>(form, "buttStation2").PerformClick();
+                Pump(() => !Get<System.Threading.Thread>(form, "loadThread").IsAlive);
+                stream = Radio(form).GetStream;
+                flat(stream);
+                Click(eq, "pbOnOff_Click");
+                Assert.Equal(-1.3f, Band(stream, 0), 3);
+                Assert.Equal(4.8f, Band(stream, 3), 3);
                 Stop(form);
             });
         }

@@ -189,7 +189,14 @@ namespace Webradio2.Tests
                 Assert.Equal("Baroque and Roll", Playing(form).Station);
                 Assert.Contains(Server.Requests, r => r.Contains("/stream/3001/1") && r.EndsWith(" user listener"));
                 Stop(form);
-                Bass.BASS_SetConfig(BASSConfig.BASS_CONFIG_NET_PROXY, IntPtr.Zero);
+
+                // Cleared, the next stream is fetched without it.
+                When<FormProxy>(dialog => { Get<TextBox>(dialog, "txtProxyString").Text = ""; Get<Button>(dialog, "buttOk").PerformClick(); });
+                Click(form, "mnuProxy_Click");
+                Get<Button>(form, "buttStation5").PerformClick();
+                Playing(form);
+                Assert.EndsWith(" direct", Server.Requests.Last(r => r.Contains("/stream/3001/1")));
+                Stop(form);
             });
         }
 
