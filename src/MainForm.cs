@@ -289,6 +289,7 @@ namespace Webradio2
           // SaveFavorites all index it as [0] and [1].
           tsMenuItem2.Tag = new[] {stationName, stationId};
           tsMenuItem2.MouseDown += presetItem_MouseDown;
+          tsMenuItem2.MouseUp += presetItem_MouseUp;
           tsMenuItem2.MouseEnter += Favorite_MouseEnter;
           tsMenuItem2.Click += PresetItem_Click;
 
@@ -486,9 +487,28 @@ namespace Webradio2
 
     private void notifyIcon1_DoubleClick(object sender, EventArgs e)
     {
+      RestoreUnderMono();
       Show();
       WindowState = FormWindowState.Normal;
       notifyIcon1.Visible = false;
+    }
+
+    /// <summary>
+    /// Under Mono, Show on a window that the window manager still reports minimized raises Resize,
+    /// which hides it again. There the window is restored first, and shown once the window manager
+    /// reports it restored.
+    /// </summary>
+    private void RestoreUnderMono()
+    {
+      if (Environment.OSVersion.Platform != PlatformID.Unix)
+        return;
+
+      WindowState = FormWindowState.Normal;
+      for (int i = 0; i < 100 && WindowState == FormWindowState.Minimized; i++)
+      {
+        Application.DoEvents();
+        Thread.Sleep(10);
+      }
     }
 
     private void mnuAbout_Click(object sender, EventArgs e)
@@ -527,6 +547,7 @@ namespace Webradio2
 
     private void restoreToolStripMenuItem_Click(object sender, EventArgs e)
     {
+      RestoreUnderMono();
       Show();
       WindowState = FormWindowState.Normal;
       notifyIcon1.Visible = false;
@@ -558,7 +579,13 @@ namespace Webradio2
     private void presetItem_MouseUp(object sender, MouseEventArgs e)
     {
       if(e.Button == MouseButtons.Right)
+      {
         tsmi = (ToolStripMenuItem) sender;
+        // Mono's ToolStripDropDown neither keeps nor shows the ContextMenu set on it, so there the
+        // item's menu is shown here.
+        if (Environment.OSVersion.Platform == PlatformID.Unix)
+          (tsmi.Owner == mnuFavorites.DropDown ? favMenu : preMenu).Show(this, PointToClient(Cursor.Position));
+      }
     }
 
     private void presetItem_MouseDown(object sender, MouseEventArgs e)
@@ -663,6 +690,7 @@ namespace Webradio2
         tsMenuItem.Click += PresetItem_Click;
         tsMenuItem.MouseEnter += Favorite_MouseEnter;
         tsMenuItem.MouseDown += presetItem_MouseDown;
+        tsMenuItem.MouseUp += presetItem_MouseUp;
 
         if(!tsMenuItem.Text.Equals(string.Empty))
         {

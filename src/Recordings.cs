@@ -44,6 +44,15 @@ namespace Webradio2
 			InitializeComponent();
             bassStream = 0;
             paused = false;
+			// Mono's type-ahead search in the list reads F2's key code as the letter 'q' and moves
+			// the selection before lvFiles_KeyUp edits it, so the form takes F2 first.
+			KeyPreview = true;
+			KeyDown += Recordings_KeyDown;
+		}
+
+		private void Recordings_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
+		{
+			e.Handled = e.KeyCode == Keys.F2;
 		}
 
 		private void Recordings_Load(object sender, System.EventArgs e)

@@ -41,7 +41,8 @@ namespace Webradio2
 		}
 
 		/// <summary>
-		/// Rows without an address are left out of the file.
+		/// All six rows are written, an emptied one with its empty address, so that ReadStations
+		/// fills every slot and the emptied button gets the empty station.
 		/// </summary>
 		private void WriteStations()
 		{
@@ -52,8 +53,6 @@ namespace Webradio2
 
 			for (int i = 0; i < 6; i++)
 			{
-				if (txtUrls[i].Text.Trim() == string.Empty) continue;
-
 				writer.WriteStartElement("station");
 				writer.WriteElementString("position", (i + 1).ToString());
 				writer.WriteElementString("name", txtNames[i].Text);

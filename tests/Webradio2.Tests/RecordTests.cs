@@ -78,6 +78,11 @@ namespace Webradio2.Tests
                 Click(form, "buttStartRecord_Click");
                 Assert.Equal("Please set all recorder settings first", answers.Last());
 
+                SetEncoder(form, 2);
+                When<FormRecSettings>(dialog => dialog.DialogResult = DialogResult.Cancel);
+                Click(form, "buttStartRecord_Click");
+                Assert.Equal("Could not get custom encoder, please check your settings.", answers.Last());
+
                 SetEncoder(form, 1);
                 string ogg = Path.Combine(Encoders, "oggenc2.exe");
                 File.Delete(ogg);
@@ -157,8 +162,8 @@ namespace Webradio2.Tests
             {
                 MainForm form = Start();
                 Directory.CreateDirectory(Path.Combine(RecDir, "old"));
-                File.Copy(Path.Combine(Dir, "loop.mp3"), Path.Combine(RecDir, "a.mp3"));
-                File.Copy(Path.Combine(Dir, "loop.mp3"), Path.Combine(RecDir, "old", "b.mp3"));
+                System.Diagnostics.Process.Start("sox", "-n -r 44100 -c 1 " + Path.Combine(RecDir, "a.ogg") + " synth 3 sine 440").WaitForExit();
+                File.Copy(Path.Combine(Dir, "loop.mp3"), Path.Combine(RecDir, "old", "quarry.mp3"));
                 File.WriteAllText(Path.Combine(RecDir, "c.txt"), "no recording");
                 var answers = Answers();
                 bool mutedWhileOpen = false;
@@ -167,11 +172,14 @@ namespace Webradio2.Tests
                 {
                     mutedWhileOpen = Radio(form).IsMuted;
                     var list = Get<ListView>(dialog, "lvFiles");
-                    Assert.Equal(new[] { "a.mp3", "b.mp3" }, list.Items.Cast<ListViewItem>().Select(i => i.Text).OrderBy(t => t));
+                    Assert.Equal(new[] { "a.ogg", "quarry.mp3" }, list.Items.Cast<ListViewItem>().Select(i => i.Text));
                     list.Items[0].Selected = true;
                     Get<Button>(dialog, "buttPlay").PerformClick();
                     int stream = Get<int>(dialog, "bassStream");
                     Pump(() => Bass.BASS_ChannelGetPosition(stream) > 0);
+                    var info = new BASS_CHANNELINFO();
+                    Bass.BASS_ChannelGetInfo(stream, info);
+                    Assert.Equal(1, info.chans);
                     Get<Button>(dialog, "buttPause").PerformClick();
                     long paused = Bass.BASS_ChannelGetPosition(stream);
                     Wait(400);
@@ -179,10 +187,15 @@ namespace Webradio2.Tests
                     Get<Button>(dialog, "buttStop").PerformClick();
                     Assert.Equal(0, Get<int>(dialog, "bassStream"));
 
-                    string first = list.Items[0].Text;
-                    Call(dialog, "lvFiles_AfterLabelEdit", list, new LabelEditEventArgs(0, "renamed.mp3"));
-                    Assert.Contains(list.Items.Cast<ListViewItem>(), i => i.Text == "renamed.mp3");
-                    list.Items.Cast<ListViewItem>().First(i => i.Text == "renamed.mp3").Selected = true;
+                    // F2 as the toolkit delivers it edits the selected file, not "quarry.mp3".
+                    foreach (int message in new[] { 0x100, 0x101 })
+                        Call(list, "WndProc", Message.Create(list.Handle, message, (IntPtr)Keys.F2, IntPtr.Zero));
+                    object items = Get<object>(list, "item_control");
+                    Assert.Equal("a.ogg", Get<ListViewItem>(items, "edit_item").Text);
+                    Get<TextBox>(items, "edit_text_box").Text = "renamed.ogg";
+                    Call(items, "EndEdit", Get<ListViewItem>(items, "edit_item"));
+                    Assert.Equal(new[] { "renamed.ogg", "quarry.mp3" }, list.Items.Cast<ListViewItem>().Select(i => i.Text));
+                    list.Items[0].Selected = true;
                     Call(dialog, "lvFiles_KeyUp", list, new KeyEventArgs(Keys.Delete));
                     Assert.Single(list.Items);
                     dialog.Close();
@@ -193,7 +206,7 @@ namespace Webradio2.Tests
                 Assert.False(Radio(form).IsMuted);
                 Assert.StartsWith("Are you sure you want to delete file", answers.Single());
                 Assert.Equal(new[] { "c.txt" }, Recorded());
-                Assert.True(File.Exists(Path.Combine(RecDir, "old", "b.mp3")));
+                Assert.True(File.Exists(Path.Combine(RecDir, "old", "quarry.mp3")));
             });
         }
 

@@ -18,9 +18,37 @@ namespace Webradio2.Tests
             return Get<ToolStripMenuItem>(form, "mnuFavorites").DropDownItems.Cast<ToolStripItem>().Select(i => i.Text).ToArray();
         }
 
-        static void RightClick(MainForm form, ToolStripItem item)
+        /// <summary>
+        /// Right-clicks an item of an open menu as the toolkit does, and picks the named entry of
+        /// the menu that the program shows for it. Timers tick in that menu's loop only while the
+        /// thread pumps, so the click comes from a timer too.
+        /// </summary>
+        static void RightClick(MainForm form, ToolStripDropDownItem menu, ToolStripItem item, string entry)
         {
-            Call(form, "presetItem_MouseDown", item, new MouseEventArgs(MouseButtons.Right, 1, 0, 0, 0));
+            menu.ShowDropDown();
+            bool done = false;
+            var pick = new Timer { Interval = 50 };
+            pick.Tick += delegate
+            {
+                var shown = new[] { "preMenu", "favMenu" }.Select(name => Get<ContextMenu>(form, name))
+                    .FirstOrDefault(m => Get<Control>(m, "Wnd") != null && Get<Control>(m, "Wnd").Visible);
+                if (shown == null) return;
+                pick.Dispose();
+                Call(shown, "Hide");
+                shown.MenuItems.Cast<MenuItem>().Single(i => i.Text == entry).PerformClick();
+            };
+            var click = new Timer { Interval = 50 };
+            click.Tick += delegate
+            {
+                click.Dispose();
+                pick.Start();
+                var right = new MouseEventArgs(MouseButtons.Right, 1, 0, 0, 0);
+                Call(item, "OnMouseDown", right);
+                Call(item, "OnMouseUp", right);
+                done = true;
+            };
+            click.Start();
+            Pump(() => done);
         }
 
         [Fact]
@@ -39,17 +67,17 @@ namespace Webradio2.Tests
                 Click(form, "AddCurrentFavorite_Click");
                 Assert.Equal(new[] { "Granite Rock Radio" }, Favorites(form));
 
-                var jazz = (ToolStripMenuItem)Get<ToolStripMenuItem>(form, "mnuPreset").DropDownItems[1];
-                RightClick(form, jazz.DropDownItems[0]);
+                var presets = Get<ToolStripMenuItem>(form, "mnuPreset");
+                var jazz = (ToolStripMenuItem)presets.DropDownItems[1];
+                presets.ShowDropDown();
                 When<Favorites>(dialog => { Get<TextBox>(dialog, "txtName").Text = "Late jazz"; dialog.DialogResult = DialogResult.OK; });
-                Click(form, "favoriteItem_Click");
+                RightClick(form, jazz, jazz.DropDownItems[0], "Add to favorites");
                 Assert.Equal(new[] { "Granite Rock Radio", "Late jazz" }, Favorites(form));
 
-                RightClick(form, Get<ToolStripMenuItem>(form, "mnuFavorites").DropDownItems[0]);
+                var favorites = Get<ToolStripMenuItem>(form, "mnuFavorites");
                 When<Favorites>(dialog => { Get<TextBox>(dialog, "txtName").Text = "Rock"; dialog.DialogResult = DialogResult.OK; });
-                Click(form, "favoriteEditItem_Click");
-                RightClick(form, Get<ToolStripMenuItem>(form, "mnuFavorites").DropDownItems[1]);
-                Click(form, "favoriteDeleteItem_Click");
+                RightClick(form, favorites, favorites.DropDownItems[0], "Edit");
+                RightClick(form, favorites, favorites.DropDownItems[1], "Remove");
 
                 Favorite saved = FavoriteIO.ReadFavorites().Single();
                 Assert.Equal("Rock", saved.Name);
@@ -75,18 +103,26 @@ namespace Webradio2.Tests
                     Assert.Equal("Riff Factory", names[1].Text);
                     names[1].Text = "My swing";
                     urls[1].Text = direct;
-                    urls[5].Text = "";
+                    names[3].Text = urls[3].Text = "";
                     Get<Button>(dialog, "buttOk").PerformClick();
                 });
                 Click(form, "mnuPresetButtons_Click");
 
-                Station[] stations = RadioStationsIO.ReadStations().Where(s => s.Position > 0).ToArray();
-                Assert.Equal(new[] { 1, 2, 3, 4, 5 }, stations.Select(s => s.Position));
+                Station[] stations = RadioStationsIO.ReadStations();
+                Assert.Equal(new[] { 1, 2, 3, 4, 5, 6 }, stations.Select(s => s.Position));
                 Assert.Equal(direct, stations[1].Url);
                 Assert.Equal("My swing", Get<ToolTip>(form, "toolTip1").GetToolTip(Get<Button>(form, "buttStation2")));
+                Assert.Equal("", Get<ToolTip>(form, "toolTip1").GetToolTip(Get<Button>(form, "buttStation4")));
                 Get<Button>(form, "buttStation2").PerformClick();
                 Assert.Equal("Swing Street", Playing(form).Station);
                 Stop(form);
+
+                // The emptied row opens empty, and its button leaves the player stopped.
+                When<Stations>(dialog => { Assert.Equal("", Get<TextBox[]>(dialog, "txtUrls")[3].Text); dialog.Close(); });
+                Click(form, "mnuPresetButtons_Click");
+                Get<Button>(form, "buttStation4").PerformClick();
+                Pump(() => !Get<System.Threading.Thread>(form, "loadThread").IsAlive);
+                Assert.Equal("Stopped", Radio(form).GetStationInfo.Station);
             });
         }
 
@@ -114,13 +150,19 @@ namespace Webradio2.Tests
             Ui(() =>
             {
                 MainForm form = Start();
+                var answers = Answers();
+                // A failure with no list of its own yet writes the embedded one, which the menu reads.
+                CreateList(form);
+                Assert.StartsWith("Did not retrive any stations", answers.Single());
+                Assert.True(File.Exists(Config("presets.xml.gz")));
+                Assert.Equal(new[] { "Rock", "Jazz", "80s" }, Genres(form));
+
                 CreateList(form, "Jazz", "Classical");
                 Assert.Equal(new[] { "Jazz", "Classical" }, Genres(form));
                 Assert.Equal("Baroque and Roll", ((ToolStripMenuItem)Get<ToolStripMenuItem>(form, "mnuPreset").DropDownItems[1]).DropDownItems[0].Text);
                 using (var gz = new GZipStream(File.OpenRead(Config("presets.xml.gz")), CompressionMode.Decompress))
                     Assert.Contains("id=\"3001\"", new StreamReader(gz).ReadToEnd());
 
-                var answers = Answers();
                 When<CreatePresetList>(dialog =>
                 {
                     var list = Get<ListView>(dialog, "lvGenres");
@@ -131,7 +173,7 @@ namespace Webradio2.Tests
                     Get<Button>(dialog, "buttOk").PerformClick();
                 });
                 Click(form, "mnuCreateAListOfPresets_Click");
-                Assert.StartsWith("Did not retrive any stations", answers.Single());
+                Assert.Equal(2, answers.Count);
                 Assert.Equal(new[] { "Jazz", "Classical" }, Genres(form));
             });
         }
@@ -180,11 +222,11 @@ namespace Webradio2.Tests
                 Assert.Equal(info.Station + Environment.NewLine + info.Artist + " - " + info.Title, Get<string>(form, "notifyText"));
                 Call(form, "notifyIcon1_MouseUp", form, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
 
-                // Under Mono the window manager's minimized state outlives Hide, so Show raises
-                // Resize as minimized again and the window stays hidden: only the tray side is
-                // checked here.
                 Click(form, "notifyIcon1_DoubleClick");
+                Wait(500);
                 Assert.False(Get<NotifyIcon>(form, "notifyIcon1").Visible);
+                Assert.True(form.Visible);
+                Assert.Equal(FormWindowState.Normal, form.WindowState);
                 Stop(form);
             });
         }
