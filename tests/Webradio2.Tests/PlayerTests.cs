@@ -100,6 +100,16 @@ namespace Webradio2.Tests
             });
         }
 
+        /// <summary>
+        /// The entry plays and its thread has ended: a click that aborts a thread still inside
+        /// Play can bring down the whole process under Mono.
+        /// </summary>
+        static bool Plays(MainForm form, int entry)
+        {
+            return Radio(form).GetPlaylistPos == entry && Radio(form).GetPlayerStatus == PlayerStatus.Playing
+                && !Get<System.Threading.Thread>(form, "loadThread").IsAlive;
+        }
+
         [Fact]
         public void NextAndPreviousWrapAndAFiniteStreamMovesOnAtItsEnd()
         {
@@ -110,12 +120,12 @@ namespace Webradio2.Tests
                 Get<Button>(form, "buttStation2").PerformClick();
                 Playing(form);
                 Get<Button>(form, "buttNext").PerformClick();
-                Pump(() => radio.GetPlaylistPos == 2 && radio.GetPlayerStatus == PlayerStatus.Playing);
+                Pump(() => Plays(form, 2));
                 Assert.EndsWith("/stream/1002/2", Radio(form).GetStationInfo.Url);
                 Get<Button>(form, "buttNext").PerformClick();
-                Pump(() => radio.GetPlaylistPos == 1 && radio.GetPlayerStatus == PlayerStatus.Playing);
+                Pump(() => Plays(form, 1));
                 Get<Button>(form, "buttPrevious").PerformClick();
-                Pump(() => radio.GetPlaylistPos == 2 && radio.GetPlayerStatus == PlayerStatus.Playing);
+                Pump(() => Plays(form, 2));
                 Stop(form);
 
                 string m3u = Path.Combine(Dir, "finite.m3u");
