@@ -173,7 +173,7 @@ namespace Webradio2.Tests
                     Get<Button>(dialog, "buttOk").PerformClick();
                 });
                 Click(form, "mnuCreateAListOfPresets_Click");
-                Assert.Equal(2, answers.Count);
+                Assert.StartsWith("Did not retrive any stations", answers[1]);
                 Assert.Equal(new[] { "Jazz", "Classical" }, Genres(form));
             });
         }
