@@ -582,9 +582,14 @@ namespace Webradio2
       {
         tsmi = (ToolStripMenuItem) sender;
         // Mono's ToolStripDropDown neither keeps nor shows the ContextMenu set on it, so there the
-        // item's menu is shown here.
+        // item's menu is shown here. The open menus are first closed as a lost focus closes them
+        // (WM_ACTIVATE, inactive); otherwise they keep the keyboard from the dialog that the menu opens.
         if (Environment.OSVersion.Platform == PlatformID.Unix)
+        {
+          var deactivate = Message.Create(Handle, 0x0006, IntPtr.Zero, IntPtr.Zero);
+          WndProc(ref deactivate);
           (tsmi.Owner == mnuFavorites.DropDown ? favMenu : preMenu).Show(this, PointToClient(Cursor.Position));
+        }
       }
     }
 

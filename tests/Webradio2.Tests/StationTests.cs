@@ -21,11 +21,11 @@ namespace Webradio2.Tests
         /// <summary>
         /// Right-clicks an item of an open menu as the toolkit does, and picks the named entry of
         /// the menu that the program shows for it. Timers tick in that menu's loop only while the
-        /// thread pumps, so the click comes from a timer too.
+        /// thread pumps, so the click comes from a timer too. The menu opens in that tick, so that
+        /// it holds the keyboard at the click as a menu that a user opened does.
         /// </summary>
         static void RightClick(MainForm form, ToolStripDropDownItem menu, ToolStripItem item, string entry)
         {
-            menu.ShowDropDown();
             bool done = false;
             var pick = new Timer { Interval = 50 };
             pick.Tick += delegate
@@ -41,6 +41,7 @@ namespace Webradio2.Tests
             click.Tick += delegate
             {
                 click.Dispose();
+                menu.ShowDropDown();
                 pick.Start();
                 var right = new MouseEventArgs(MouseButtons.Right, 1, 0, 0, 0);
                 Call(item, "OnMouseDown", right);
@@ -75,7 +76,14 @@ namespace Webradio2.Tests
                 Assert.Equal(new[] { "Granite Rock Radio", "Late jazz" }, Favorites(form));
 
                 var favorites = Get<ToolStripMenuItem>(form, "mnuFavorites");
-                When<Favorites>(dialog => { Get<TextBox>(dialog, "txtName").Text = "Rock"; dialog.DialogResult = DialogResult.OK; });
+                When<Favorites>(dialog =>
+                {
+                    // Typed as a user types: the keys pass the program's message loop, where a menu
+                    // that still holds the keyboard takes them.
+                    Pump(() => Form.ActiveForm == dialog);
+                    SendKeys.Send("Rock");
+                    When<Favorites>(typed => typed.DialogResult = DialogResult.OK);
+                });
                 RightClick(form, favorites, favorites.DropDownItems[0], "Edit");
                 RightClick(form, favorites, favorites.DropDownItems[1], "Remove");
 
