@@ -58,10 +58,9 @@ namespace Webradio2
         {
             get
             {
-                // Returns null when there are no custom encoders or the saved index is -1 or past
-                // the end of the list.
-                if (selectedCustomEncoder >= 0 && customEncoders.Count > selectedCustomEncoder)
-                    return (CustomEncoder)customEncoders[selectedCustomEncoder];
+                // The encoder chosen in the combo; null when none is selected.
+                if (cbCustomEncoder.SelectedIndex >= 0 && customEncoders.Count > cbCustomEncoder.SelectedIndex)
+                    return (CustomEncoder)customEncoders[cbCustomEncoder.SelectedIndex];
                 else
                     return null;
             }
@@ -309,7 +308,7 @@ namespace Webradio2
 
         private void cbCustomEncoder_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (cbEncoder.Text.Equals("Custom"))
+            if (cbEncoder.Text.Equals("Custom") && cbCustomEncoder.SelectedIndex > -1)
             {
                 // Runs only while "Custom" is the active encoder, so changing the custom list
                 // under the LAME or OGG panels leaves outfile_ext and outputSampleData alone. The
@@ -346,10 +345,10 @@ namespace Webradio2
             else if (cbEncoder.Text.Equals("Custom"))
             {
                 gbCustom.BringToFront();
-                // Uses the saved selectedCustomEncoder rather than the combo selection. With no
-                // custom encoders the extension is left empty.
-                if (cbCustomEncoder.Items.Count > 0)
-                    outfile_ext = ((CustomEncoder)customEncoders[selectedCustomEncoder]).FileExtension;
+                // Takes the extension of the encoder selected in the combo. With none selected
+                // the extension is left empty.
+                if (cbCustomEncoder.SelectedIndex > -1)
+                    outfile_ext = ((CustomEncoder)customEncoders[cbCustomEncoder.SelectedIndex]).FileExtension;
                 else
                     outfile_ext = string.Empty;
                 return;

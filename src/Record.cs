@@ -42,7 +42,7 @@ namespace Webradio2 {
                 if (frmRec.Encoder == string.Empty) //no encoder selected
                 {
                     MessageBox.Show("Please set all recorder settings first", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
-                    new FormRecSettings(refGUI).ShowDialog();
+                    using (FormRecSettings settings = new FormRecSettings(refGUI)) settings.ShowDialog();
                     return; //no encoder selected.
                 }
 				// Build file name
@@ -63,8 +63,8 @@ namespace Webradio2 {
 					// first to keep the time readable.
 					recName = CleanString(radioBass.GetStationInfo.Station+" - "+DateTime.Now.ToString().Replace(":", "."));
 					// If the station name is a URL, the file is named by date and time only.
-					if(recName.IndexOf("http://") > 0) {
-						recName = DateTime.Now.ToString().Replace(":", ".");
+					if(radioBass.GetStationInfo.Station.StartsWith("http://")) {
+						recName = CleanString(DateTime.Now.ToString().Replace(":", "."));
 					}
 				}
 				switch(frmRec.Encoder) {
@@ -113,7 +113,7 @@ namespace Webradio2 {
 			} 
 			else { 
 				MessageBox.Show("Please all set recorder settings first", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand); 
-				new FormRecSettings(refGUI).ShowDialog();
+				using (FormRecSettings settings = new FormRecSettings(refGUI)) settings.ShowDialog();
 			}
 		}
 
@@ -139,7 +139,7 @@ namespace Webradio2 {
 			} 
 			else { 
 				MessageBox.Show("Please set all recorder settings first", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand); 
-				new FormRecSettings(refGUI).ShowDialog();
+				using (FormRecSettings settings = new FormRecSettings(refGUI)) settings.ShowDialog();
 			}
 		}
 
@@ -165,7 +165,7 @@ namespace Webradio2 {
 			} 
 			else { 
 				MessageBox.Show("Could not get custom encoder, please check your settings.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand); 
-				new FormRecSettings(refGUI).ShowDialog();
+				using (FormRecSettings settings = new FormRecSettings(refGUI)) settings.ShowDialog();
 			}
 		}
 
@@ -174,8 +174,8 @@ namespace Webradio2 {
 		/// differs.
 		/// </summary>
 		public void Split(RadioBass radioBass, bool split) {
-			// Get Record Name
-			if(recName.LastIndexOf("_") > 0) recName = recName.Substring(0, recName.LastIndexOf("_"));
+			// Get Record Name: the "_0", "_1"... that Start adds to a taken name is cut off
+			if(System.Text.RegularExpressions.Regex.IsMatch(recName, ".+_[0-9]+$")) recName = recName.Substring(0, recName.LastIndexOf("_"));
 			// if new is not equal to old, then process it.
 			if(recName != CleanString(radioBass.GetStationInfo.Artist+" - "+radioBass.GetStationInfo.Title)) {
 				Stop(radioBass.GetStream);

@@ -152,6 +152,30 @@ namespace Webradio2.Tests
                 Click(settings, "buttDeleteCustom_Click");
                 Assert.Null(settings.CustomEncoder);
                 Stop(form);
+
+                // The encoder chosen in the list is the one the dialog gives, and its extension is
+                // kept when a custom encoder before the saved one is deleted.
+                SetEncoder(form, 2, dialog =>
+                {
+                    When<FormCustomEncoder>(custom =>
+                    {
+                        Get<TextBox>(custom, "txtName").Text = "au";
+                        Get<TextBox>(custom, "txtExtension").Text = ".au";
+                        custom.DialogResult = DialogResult.OK;
+                    });
+                    Click(dialog, "buttAddCustom_Click");
+                    Assert.Equal("au", dialog.CustomEncoder.Name);
+                });
+                settings = new FormRecSettings(form);
+                Get<ComboBox>(settings, "cbCustomEncoder").SelectedIndex = 0;
+                Click(settings, "buttDeleteCustom_Click");
+                Get<ComboBox>(settings, "cbEncoder").SelectedIndex = 0;
+                Get<ComboBox>(settings, "cbEncoder").SelectedIndex = 2;
+                Assert.Equal(".au", settings.Outfile_ext);
+
+                // An unreadable saved choice leaves none chosen.
+                File.WriteAllText(Config("record.xml"), File.ReadAllText(Config("record.xml")).Replace("<custom_encoder_index>1<", "<custom_encoder_index>x<"));
+                Assert.Null(new FormRecSettings(form).CustomEncoder);
             });
         }
 
