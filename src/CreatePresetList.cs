@@ -169,7 +169,7 @@ namespace Webradio2 {
 			if(System.IO.File.Exists(presetFileGz)) System.IO.File.Copy(presetFileGz, presetFileGz + ".bak", true);
 			// Make new preset list
             try {
-				writer = new System.Xml.XmlTextWriter(presetFile, System.Text.Encoding.Default);
+				writer = new System.Xml.XmlTextWriter(presetFile, System.Text.Encoding.UTF8);
                 writer.Formatting = System.Xml.Formatting.Indented;
                 writer.WriteStartDocument();
                 writer.WriteStartElement("stations");
@@ -218,7 +218,8 @@ namespace Webradio2 {
 				}
 			} catch {
 				try {
-                    // Delete Empty File
+                    // Delete Empty File, once the writer lets go of it
+                    writer.Close();
                     if(File.Exists(presetFile)) { File.Delete(presetFile); }
 				} catch { }
 
@@ -310,8 +311,7 @@ namespace Webradio2 {
 				Stream stream = client.OpenRead(settingFile);
                 XmlDocument xmlPlayList = new XmlDocument();
                 xmlPlayList.XmlResolver = null;
-                xmlPlayList.Load(stream);
-                stream.Close();
+                using (stream) xmlPlayList.Load(stream);
                 XmlNodeList nodeList = xmlPlayList.GetElementsByTagName("genre");
 				string[] genres = new string[nodeList.Count];
 				for(int i=0; i<nodeList.Count; i++) {

@@ -72,7 +72,7 @@ namespace Webradio2 {
 		/// folder must already exist.
 		/// </summary>
 		public static void SaveFavorites(Favorite[] favorites) {
-			System.Xml.XmlTextWriter writer = new System.Xml.XmlTextWriter(favoriteFile, System.Text.Encoding.Default);
+			System.Xml.XmlTextWriter writer = new System.Xml.XmlTextWriter(favoriteFile, System.Text.Encoding.UTF8);
 			writer.Formatting = System.Xml.Formatting.Indented;
 			writer.WriteStartDocument();
 			writer.WriteStartElement("favorites");

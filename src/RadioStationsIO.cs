@@ -23,8 +23,8 @@ namespace Webradio2
         {
             if (File.Exists(stationConfigPath))
             {
-                // New array on each read, so stations from an earlier read never remain. The file
-                // must hold no more than six station elements, as each goes in the next slot.
+                // New array on each read, so stations from an earlier read never remain. Each
+                // station element goes in the next slot; those past the sixth are left out.
                 stations = new Station[6];
 
                 XmlDocument doc = new XmlDocument();
@@ -36,6 +36,7 @@ namespace Webradio2
 
                 foreach (XmlNode node in nodeList)
                 {
+                    if (i == stations.Length) break;
                     Station station = new Station();
                     foreach (XmlNode n in node.ChildNodes)
                     {

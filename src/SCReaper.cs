@@ -71,8 +71,7 @@ namespace Webradio2
 
                     XmlDocument doc = new XmlDocument();
                     doc.XmlResolver = null;
-                    doc.Load(dataStream);
-                    dataStream.Close();
+                    using (client) using (dataStream) doc.Load(dataStream);
 
                     return ParseGenres(doc);
                 }
@@ -119,8 +118,7 @@ namespace Webradio2
 
                 XmlDocument doc = new XmlDocument();
                 doc.XmlResolver = null;
-                doc.Load(dataStream);
-                dataStream.Close();
+                using (client) using (dataStream) doc.Load(dataStream);
 
                 return ParseStations(doc);
             }

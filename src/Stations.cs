@@ -46,7 +46,7 @@ namespace Webradio2
 		/// </summary>
 		private void WriteStations()
 		{
-			XmlTextWriter writer = new XmlTextWriter(stationConfigPath, System.Text.Encoding.Default);
+			XmlTextWriter writer = new XmlTextWriter(stationConfigPath, System.Text.Encoding.UTF8);
 			writer.Formatting = Formatting.Indented;
 			writer.WriteStartDocument();
 			writer.WriteStartElement("stations");

@@ -30,7 +30,7 @@ namespace Webradio2.Playlists
                 {
                     //assume local file
                     FileInfo fi = new FileInfo(filename);
-                    file = fi.Open(FileMode.Open);
+                    file = fi.Open(FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
 
                 }
                 catch
@@ -81,6 +81,8 @@ namespace Webradio2.Playlists
                     //trim the result incase long tags were used so spcae was needed
                     for (int i = 0; i < filenames.Length; i++)
                     {
+                        // A Ref with no address leaves its slot empty.
+                        if (filenames[i] == null) continue;
                         filenames[i] = filenames[i].Trim();
 
                         //remove any port numbers, that are sometimes screwed in (why? dunno)

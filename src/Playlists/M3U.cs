@@ -28,7 +28,7 @@ namespace Webradio2.Playlists
 			try{m3ustream = WebRequest.Create(filename).GetResponse().GetResponseStream();}
 			catch
 			{
-				try{m3ustream = (new FileInfo(filename)).Open(FileMode.Open);}
+				try{m3ustream = (new FileInfo(filename)).Open(FileMode.Open, FileAccess.Read, FileShare.ReadWrite);}
 				catch{}
 			}
 

@@ -19,7 +19,7 @@ namespace Webradio2.Playlists
 			try { plsStream = WebRequest.Create(filename).GetResponse().GetResponseStream(); }
 			catch
 			{
-				try { plsStream = (new FileInfo(filename)).Open(FileMode.Open); }
+				try { plsStream = (new FileInfo(filename)).Open(FileMode.Open, FileAccess.Read, FileShare.ReadWrite); }
 				catch { }
 			}
 

@@ -97,6 +97,18 @@ namespace Webradio2.Tests
                 Pump(() => Radio(form).GetStationInfo.Station == "Blue Note Lounge");
                 Assert.Equal(0, Radio(form).GetPlaylistLength);
                 Stop(form);
+
+                // A local playlist that another program holds open is read.
+                File.WriteAllText(Path.Combine(Dir, "held.m3u"), direct + "\n");
+                File.WriteAllText(Path.Combine(Dir, "held.asx"), "<asx><entry><Ref href=\"" + direct + "\"/></entry></asx>");
+                foreach (string held in new[] { "held.m3u", "held.asx" })
+                    using (new FileStream(Path.Combine(Dir, held), FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite))
+                    {
+                        Call(form, "LoadStation", held);
+                        Assert.Equal(1, Radio(form).GetPlaylistLength);
+                        Assert.Equal("Blue Note Lounge", Playing(form).Station);
+                        Stop(form);
+                    }
             });
         }
 

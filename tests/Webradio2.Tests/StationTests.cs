@@ -194,6 +194,8 @@ namespace Webradio2.Tests
                 string pls = Path.Combine(Dir, "test.pls");
                 File.WriteAllText(pls, "[playlist]\r\nNumberOfEntries=2\r\nFile1=http://a.example/1\r\nTitle1=One\r\nfile2=http://b.example/2\r\nLength2=-1\r\nVersion=2\r\n");
                 Assert.Equal(new[] { "http://a.example/1", "http://b.example/2" }, PLS.ParsePls(pls));
+                using (new FileStream(pls, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite))
+                    Assert.Equal(2, PLS.ParsePls("test.pls").Length);
                 Assert.Equal(2, PLS.ParsePls("http://shoutcast.com/sbin/shoutcast-playlist.pls?rn=4001").Length);
                 Assert.Empty(PLS.ParsePls("http://shoutcast.com/sbin/shoutcast-playlist.pls?rn=999"));
                 Assert.Empty(PLS.ParsePls(Path.Combine(Dir, "missing.pls")));
