@@ -1045,8 +1045,9 @@ namespace Webradio2
         #region EQ form actions
         private void FormEQ_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
         {
-            // Closing only hides the form, so the instance, its slider state and the attached DSPs
-            // stay alive for reuse.
+            // A user's close only hides the form, so the instance, its slider state and the
+            // attached DSPs stay alive for reuse. An exit or shutdown closes it.
+            if (e.CloseReason != CloseReason.UserClosing) return;
             e.Cancel = true;
             Hide();
         }
@@ -1098,15 +1099,14 @@ namespace Webradio2
             get { return EqRunning; }
             set
             {
-                EqRunning = value;
+                // UpdateOnOff switches to the other state, so the opposite is stored first.
+                EqRunning = !value;
                 UpdateOnOff();
             }
         }
 
         /// <summary>
-        /// Toggles the current state rather than applying it. Setting EQRunning first stores the
-        /// value and then flips it here, so assigning true leaves the equalizer off and assigning
-        /// false turns it back on.
+        /// Toggles the current state: on goes off and off goes on.
         /// </summary>
         private void UpdateOnOff()
         {
@@ -1239,8 +1239,8 @@ namespace Webradio2
             _comp = new BASS_FX_DSPCOMPRESSOR();
             stream = aStream;
 
-            // The previous gain DSP, if any, is not stopped here. Each call to InitEQ creates a
-            // new one on the stream.
+            // The previous gain DSP is stopped first, so only one gain runs on the stream.
+            if (_gain != null) _gain.Stop();
             _gain = new DSP_Gain(stream, -2);
             if (_gain != null)
             {
@@ -1249,11 +1249,11 @@ namespace Webradio2
             }
 
             bool _ok;
-            object frq = 44100;
+            BASS_CHANNELINFO info = new BASS_CHANNELINFO();
 
-            // frq is boxed, so whatever value this call reports is not written back to it. The
-            // peaking filters below are always configured with 44100.
-            _ok = Bass.BASS_ChannelGetAttributes(stream, frq, null, null);
+            // The peaking filters below are configured with the stream's own sample rate.
+            _ok = Bass.BASS_ChannelGetInfo(stream, info);
+            int frq = info.freq;
 
             // Float DSP is switched on before the compressor and peaking filters are attached to
             // the stream.
@@ -1261,6 +1261,7 @@ namespace Webradio2
             BassFx.BASS_FX_DSP_Set(stream, BASSFXDsp.BASS_FX_DSPFX_COMPRESSOR, -1);
 
             _comp.fThreshold = 1f;
+            BassFx.BASS_FX_DSP_SetParameters(stream, _comp);
 
             for (int i = 0; i < 10; i++)
             {

@@ -130,7 +130,10 @@ namespace Webradio2
 
     private void updateTimer_Tick(object sender, EventArgs e)
     {
+      // Each tick draws a new image; the one it replaces is disposed.
+      Image shown = pbVis.Image;
       pbVis.Image = RadioVisuals.GetVisualImage(radioBass.GetStream, VisualStyle.SpectrumLine, pbVis.Size, radioBass.GetStreamPosition, radioBass.GetStationInfo);
+      if (shown != null) shown.Dispose();
       
       if (radioBass.GetStream != -1)
       {
@@ -456,9 +459,7 @@ namespace Webradio2
 
     public bool EQOn
     {
-      // The setter stores the inverse of the value while the getter returns the stored value
-      // directly. Setting true therefore reads back false.
-      set { frmEQ.EQRunning = !value; }
+      set { frmEQ.EQRunning = value; }
       get { return frmEQ.EQRunning; }
     }
 

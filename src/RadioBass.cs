@@ -340,8 +340,9 @@ namespace Webradio2
             if (url != null)
             {
                 this.stationUrl = url;
-                // The old channel is stopped before its handle is overwritten below.
+                // The old channel is stopped and freed before its handle is overwritten below.
                 Bass.BASS_ChannelStop(bassStream);
+                Bass.BASS_StreamFree(bassStream);
                 buffer = 0;
 
                 #region proxy stuff 
@@ -350,7 +351,9 @@ namespace Webradio2
                 FormProxy frmProxy = new FormProxy();
                 if (frmProxy.ProxyString != string.Empty)
                 {
-                    // store pointer to proxy and ensure that it will be unmanaged
+                    // store pointer to proxy and ensure that it will be unmanaged; the one of the
+                    // last play is freed first
+                    FreeProxyPointer();
                     this._myProxyPtr = Marshal.StringToHGlobalAnsi(frmProxy.ProxyString);
                     Bass.BASS_SetConfig(BASSConfig.BASS_CONFIG_NET_PROXY, this._myProxyPtr);
                 }
@@ -409,6 +412,7 @@ namespace Webradio2
         public void Stop()
         {
             Bass.BASS_ChannelStop(bassStream);
+            Bass.BASS_StreamFree(bassStream);
             // 0 marks "no stream", the value LoadStation tests.
             bassStream = 0;
             playerStatus = PlayerStatus.Stopped;

@@ -36,7 +36,7 @@ namespace Webradio2
 
             Graphics g = Graphics.FromImage(img);
             g.InterpolationMode = InterpolationMode.HighQualityBicubic;
-            g.FillRectangle(new SolidBrush(Color.Black), new Rectangle(0, 0, size.Width, size.Height));
+            g.FillRectangle(Brushes.Black, new Rectangle(0, 0, size.Width, size.Height));
 
             if (stream != -1)
             {
@@ -46,7 +46,10 @@ namespace Webradio2
                 {
                     Image img2 = GetSpectrum(stream, style, size.Width, size.Height);
                     if (img2 != null)
+                    {
                         g.DrawImage(img2, 4, size.Height / 2);
+                        img2.Dispose();
+                    }
 
                 }
 
@@ -54,7 +57,7 @@ namespace Webradio2
             }
 
             AddStationInfo(g, stationInfo);
-
+            g.Dispose();
 
             return img;
         }
@@ -107,7 +110,7 @@ namespace Webradio2
                 s += ", " + stationInfo.Bitrate + " kbps";
 
             // show station info
-            g.DrawString(s, font_small, new SolidBrush(Color.White), new Point(3, 3));
+            g.DrawString(s, font_small, Brushes.White, new Point(3, 3));
         }
 
         private static void AddTimer(Graphics g, int streamPos, Size size)
@@ -115,7 +118,8 @@ namespace Webradio2
             if (!font_big.Name.Equals("Anonymous")) font_big = radioFont.GetMemFont(12);
 
             // Dims the top half with a translucent black layer.
-            g.FillRectangle(new SolidBrush(Color.FromArgb(100, Color.Black)), new Rectangle(0, 0, size.Width, size.Height / 2));
+            using (Brush dim = new SolidBrush(Color.FromArgb(100, Color.Black)))
+                g.FillRectangle(dim, new Rectangle(0, 0, size.Width, size.Height / 2));
 
             // Centres roughly by taking each character as font_big.Size wide; width 200, "1:05" at
             // size 12 gives 100 - 2*12 = 76.
@@ -123,8 +127,9 @@ namespace Webradio2
             // Centres the text on the three-quarter line; height 100 puts its middle at y 75.
             int y = Convert.ToInt32((((size.Height / 4) * 3) - font_big.Height / 2));
 
-            g.FillRectangle(new SolidBrush(Color.FromArgb(130, Color.Black)), new Rectangle(x, y, Convert.ToInt32(SecondsToHMSString(streamPos).Length * font_big.Size), Convert.ToInt32(font_big.Height)));
-            g.DrawString(SecondsToHMSString(streamPos), font_big, new SolidBrush(Color.White), new Point(x, y));
+            using (Brush dim = new SolidBrush(Color.FromArgb(130, Color.Black)))
+                g.FillRectangle(dim, new Rectangle(x, y, Convert.ToInt32(SecondsToHMSString(streamPos).Length * font_big.Size), Convert.ToInt32(font_big.Height)));
+            g.DrawString(SecondsToHMSString(streamPos), font_big, Brushes.White, new Point(x, y));
         }
 
         private static string SecondsToHMSString(int seconds)

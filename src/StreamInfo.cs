@@ -125,7 +125,7 @@ namespace Webradio2
 						if (tag.ToLower().StartsWith("icy-br:"))
 							return int.Parse(tag.Split(':')[1].Trim()); //icy
 						if (tag.ToLower().StartsWith("bitrate"))
-							return int.Parse(tag.Split(':')[1].Trim()) / 1024; //wma
+							return int.Parse(tag.Split('=')[1].Trim()) / 1000; //wma, "Bitrate=128000"
 					}
 				}
 			}
@@ -146,7 +146,7 @@ namespace Webradio2
 						if (tag.ToLower().StartsWith("icy-br:"))
 							return tag.Split(':')[1].Trim(); //icy
 						if (tag.ToLower().StartsWith("bitrate"))
-							return tag.Split(':')[1].Trim(); //wma
+							return tag.Split('=')[1].Trim(); //wma
 					}
 				}
 			}

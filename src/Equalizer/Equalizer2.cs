@@ -234,14 +234,14 @@ namespace Webradio2.Equalizer
 
             // Overwrite Standard 44.1 KHz with stream-rate
             bool result;
-            // The value is boxed, so the attribute call cannot write into this local. lFreq below
-            // is therefore always 44100, whatever rate the stream has.
-            object sampleRate = 44100;    
-            result = Bass.BASS_ChannelGetAttributes(stream, sampleRate, null, null);
+            BASS_CHANNELINFO info = new BASS_CHANNELINFO();
+            result = Bass.BASS_ChannelGetInfo(stream, info);
+            int sampleRate = info.freq;
            
             Bass.BASS_SetConfig(BASSConfig.BASS_CONFIG_FLOATDSP, true);
             BassFx.BASS_FX_DSP_Set(stream, BASSFXDsp.BASS_FX_DSPFX_COMPRESSOR, -1);
             _comp.fThreshold = 1;
+            BassFx.BASS_FX_DSP_SetParameters(stream, _comp);
 
 
             // Set Equalizer DSP

@@ -64,6 +64,14 @@ namespace Webradio2.Tests
                 Click(eq, "pbOnOff_Click");
                 Assert.Equal(-1.3f, Band(stream, 0), 3);
                 Assert.Equal(4.8f, Band(stream, 3), 3);
+
+                // Assigned, the state is taken as it is.
+                eq.EQRunning = false;
+                Assert.False(eq.EQRunning);
+                flat(stream);
+                eq.EQRunning = true;
+                Assert.True(eq.EQRunning);
+                Assert.Equal(-1.3f, Band(stream, 0), 3);
                 Stop(form);
             });
         }
@@ -147,11 +155,21 @@ namespace Webradio2.Tests
                 var control = new Equalizer2();
                 host.Controls.Add(control);
                 host.Show();
-                int stream = Bass.BASS_StreamCreateFile(Path.Combine(Dir, "loop.mp3"), 0, 0, 0);
+                // A 48 kHz stream: the bands are set up for its own rate.
+                string ogg = Path.Combine(Dir, "48k.ogg");
+                System.Diagnostics.Process.Start("sox", "-n -r 48000 -c 1 " + ogg + " synth 1 sine 440").WaitForExit();
+                int stream = Bass.BASS_StreamCreateFile(ogg, 0, 0, 0);
+                Bass.BASS_ChannelPlay(stream, false);
+                var info = new BASS_CHANNELINFO();
+                Pump(() => Bass.BASS_ChannelGetInfo(stream, info) && info.freq == 48000);
                 int changes = 0;
                 control.ValueChanged += (sender, e) => changes++;
 
                 Assert.True(control.InitEQ(stream));
+                var band6 = new BASS_FX_DSPPEAKEQ { lBand = 6 };
+                BassFx.BASS_FX_DSP_GetParameters(stream, band6);
+                Assert.Equal(48000, band6.lFreq);
+                Assert.Equal(2000f, band6.fCenter);
                 control.EQSetting = Equalizer2.EQSettings.Rock;
                 Assert.Equal(4f, Band(stream, 0), 3);
                 Assert.Equal(-4f, Band(stream, 3), 3);

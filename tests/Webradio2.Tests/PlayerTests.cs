@@ -130,14 +130,21 @@ namespace Webradio2.Tests
                 MainForm form = Start();
                 RadioBass radio = Radio(form);
                 Get<Button>(form, "buttStation2").PerformClick();
-                Playing(form);
+                Pump(() => Plays(form, 1));
+                int left = radio.GetStream;
                 Get<Button>(form, "buttNext").PerformClick();
                 Pump(() => Plays(form, 2));
                 Assert.EndsWith("/stream/1002/2", Radio(form).GetStationInfo.Url);
+                // The stream that is left is freed, as is the one of a station that is left.
+                Assert.Null(Channel.Get(left));
                 Get<Button>(form, "buttNext").PerformClick();
                 Pump(() => Plays(form, 1));
                 Get<Button>(form, "buttPrevious").PerformClick();
                 Pump(() => Plays(form, 2));
+                left = radio.GetStream;
+                Get<Button>(form, "buttStation3").PerformClick();
+                Pump(() => !Get<System.Threading.Thread>(form, "loadThread").IsAlive);
+                Assert.Null(Channel.Get(left));
                 Stop(form);
 
                 string m3u = Path.Combine(Dir, "finite.m3u");
@@ -145,9 +152,9 @@ namespace Webradio2.Tests
                 File.WriteAllText(m3u, "#EXTM3U\n" + file + "\n" + file + "\n");
                 Call(form, "LoadStation", m3u);
                 Assert.Equal(PlayerStatus.Playing, radio.GetPlayerStatus);
-                int first = radio.GetStream;
-                Pump(() => { Click(form, "updateTimer_Tick"); return radio.GetPlaylistPos == 2; }, 15000);
-                Assert.Equal(6, (int)Bass.BASS_ChannelBytes2Seconds(first, Bass.BASS_ChannelGetLength(first)));
+                int length = 0;
+                Pump(() => { length = Math.Max(length, radio.GetStreamLength); Click(form, "updateTimer_Tick"); return radio.GetPlaylistPos == 2; }, 15000);
+                Assert.Equal(6, length);
                 Stop(form);
             });
         }
@@ -168,6 +175,7 @@ namespace Webradio2.Tests
                 long position = Bass.BASS_ChannelGetPosition(stream);
                 Wait(500);
                 Assert.Equal(position, Bass.BASS_ChannelGetPosition(stream));
+                Assert.Null(Channel.Get(stream));
             });
         }
 
