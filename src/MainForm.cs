@@ -267,7 +267,7 @@ namespace Webradio2
       // With XmlResolver set to null, the document never fetches external DTDs or entities while
       // loading.
       var doc = new XmlDocument {XmlResolver = null};
-      doc.Load(gzDecompress);
+      using (fs) doc.Load(gzDecompress);
 
       XmlNodeList xmlGenres = doc.GetElementsByTagName("genre");
       
@@ -307,8 +307,6 @@ namespace Webradio2
 
         tsmenu.Items.Add(tsMenuItem1);
       }
-
-      fs.Close();
 
       // Invoke on the UI thread runs the enable at once.
       Invoke(new EnablePresetsDelegate(EnablePresets));

@@ -133,6 +133,8 @@ namespace Webradio2
 			nfi = System.Globalization.CultureInfo.CurrentCulture.NumberFormat;
 
 			UpdateTracker();
+			// The default value is never set by a designer, so the thumb is placed for it here.
+			Value = trackerValue;
 
 		}
 
@@ -363,11 +365,10 @@ namespace Webradio2
 				{
 					minValue = value;
 					if (Value < minValue)
-					{
 						Value = minValue;
-						if (d != null)
-							d(this, new EventArgs());
-					}
+					// The thumb shows the value's place in the new range.
+					PercentValue = ((decimal)trackerValue - (decimal)minValue)/((decimal)maxValue - (decimal)minValue) * 100;
+					setSlideMarker();
 					this.Invalidate();
 				}
 				else
@@ -392,11 +393,10 @@ namespace Webradio2
 				{
 					maxValue = value;
 					if (Value > maxValue)
-					{
 						Value = maxValue;
-						if (d != null)
-							d(this, new EventArgs());
-					}
+					// The thumb shows the value's place in the new range.
+					PercentValue = ((decimal)trackerValue - (decimal)minValue)/((decimal)maxValue - (decimal)minValue) * 100;
+					setSlideMarker();
 					this.Invalidate();
 				}
 				else
@@ -443,22 +443,29 @@ namespace Webradio2
 			// box's bounds.
 			paintBrush = new LinearGradientBrush(thumbRect, Color.DarkGray, Color.LightGray, LinearGradientMode.Horizontal);
 			g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
-			g.FillPath(paintBrush, RoundRect(thumbRect.X, thumbRect.Y, pbSlider.Bounds.Width, pbSlider.Bounds.Height, 2, 1));
-			g.DrawPath(new Pen(Color.Black, 1.0f), RoundRect(thumbRect.X, thumbRect.Y, pbSlider.Bounds.Width, pbSlider.Bounds.Height, 2, 1));
+			using (GraphicsPath thumb = RoundRect(thumbRect.X, thumbRect.Y, pbSlider.Bounds.Width, pbSlider.Bounds.Height, 2, 1))
+			using (Pen pen = new Pen(Color.Black, 1.0f))
+			{
+				g.FillPath(paintBrush, thumb);
+				g.DrawPath(pen, thumb);
+			}
+			paintBrush.Dispose();
 		}
 
 		/// <summary>
 		/// Each half gets a mirrored horizontal gradient. The right half starts 2 pixels left of
-		/// centre so the two overlap at the seam.
+		/// centre so the two overlap at the seam, and is 2 pixels wider to reach the right edge.
 		/// </summary>
 		public Graphics applyVerBevel(Graphics g, Rectangle rect, Color sColor, Color bColor)
 		{
 			brush = new LinearGradientBrush(new Rectangle(rect.X, rect.Y, rect.Width/2, rect.Height), sColor, bColor, LinearGradientMode.Horizontal);
 			brush.GammaCorrection = true;
 			g.FillRectangle(brush, new Rectangle(rect.X, rect.Y, rect.Width/2, rect.Height));
-			brush = new LinearGradientBrush(new Rectangle(rect.X + (rect.Width/2)-2, rect.Y, rect.Width/2, rect.Height), bColor, sColor, LinearGradientMode.Horizontal);
+			brush.Dispose();
+			brush = new LinearGradientBrush(new Rectangle(rect.X + (rect.Width/2)-2, rect.Y, rect.Width/2 + 2, rect.Height), bColor, sColor, LinearGradientMode.Horizontal);
 			brush.GammaCorrection = true;
-			g.FillRectangle(brush, new Rectangle(rect.X + (rect.Width/2)-2, rect.Y, rec.Width/2, rect.Height));
+			g.FillRectangle(brush, new Rectangle(rect.X + (rect.Width/2)-2, rect.Y, rect.Width/2 + 2, rect.Height));
+			brush.Dispose();
 
 			return g;
 		}

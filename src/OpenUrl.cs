@@ -65,12 +65,12 @@ namespace Webradio2
 		{
 			get { return txtStationUrl.Text; }
 		}
-		private void txtStationUrl_KeyUp(object sender, System.Windows.Forms.KeyEventArgs e)
+		private void txtStationUrl_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
 		{
-			// Simulate being pressed ok on return
+			// Simulate being pressed ok on return, before the box takes the key as a new line
 			if (e.KeyCode == Keys.Return)
 			{
-				e.Handled = true;
+				e.SuppressKeyPress = true;
 				// buttOk has DialogResult OK, so clicking it from code closes the dialog as if the
 				// button had been clicked.
 				buttOk.PerformClick();
@@ -144,7 +144,7 @@ namespace Webradio2
 			this.txtStationUrl.TabIndex = 5;
 			this.txtStationUrl.Text = "http://";
 			this.txtStationUrl.WordWrap = false;
-			this.txtStationUrl.KeyUp += new System.Windows.Forms.KeyEventHandler(this.txtStationUrl_KeyUp);
+			this.txtStationUrl.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtStationUrl_KeyDown);
 			// 
 			// OpenUrl
 			// 

@@ -24,6 +24,7 @@ namespace Webradio2 {
 		
 		private static void AppThreadException(object sender, ThreadExceptionEventArgs e) {
 			if(e.Exception is System.DllNotFoundException) MessageBox.Show(e.Exception.Message);
+			else MessageBox.Show(e.Exception.ToString());
 		}
 		
 		private static void AppDomainException(object sender, UnhandledExceptionEventArgs e) {

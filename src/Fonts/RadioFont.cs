@@ -1,6 +1,7 @@
 using System;
 using System.Drawing.Text;
 using System.Drawing;
+using System.Runtime.InteropServices;
 
 namespace Webradio2.Fonts
 {
@@ -11,7 +12,13 @@ namespace Webradio2.Fonts
         /// </summary>
         readonly PrivateFontCollection pfc = new PrivateFontCollection();
 
-        private unsafe void LoadFont()
+        /// <summary>
+        /// The font's bytes in unmanaged memory, copied once for all instances: GDI+ reads them
+        /// for as long as a collection holds the font.
+        /// </summary>
+        static IntPtr fontMemory = IntPtr.Zero;
+
+        private void LoadFont()
         {
             // The resource name must match the default namespace, folder and file name, or no
             // stream is returned and the read throws.
@@ -20,9 +27,12 @@ namespace Webradio2.Fonts
             fdata.Read(fontdata, 0, (int)fdata.Length);
             fdata.Close();
 
-            // The buffer stays pinned only for the AddMemoryFont call.
-            fixed (byte* pFonts = fontdata)
-                pfc.AddMemoryFont((IntPtr)pFonts, fontdata.Length);
+            if (fontMemory == IntPtr.Zero)
+            {
+                fontMemory = Marshal.AllocCoTaskMem(fontdata.Length);
+                Marshal.Copy(fontdata, 0, fontMemory, fontdata.Length);
+            }
+            pfc.AddMemoryFont(fontMemory, fontdata.Length);
         }
 
         /// <summary>

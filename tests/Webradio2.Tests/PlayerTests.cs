@@ -29,6 +29,12 @@ namespace Webradio2.Tests
                 // The menu must belong to the UI thread, or Mono never shows it.
                 Assert.False(Get<ToolStripMenuItem>(form, "mnuPreset").DropDown.InvokeRequired);
                 Assert.Equal("My Jazz", Get<ToolStripMenuItem>(form, "mnuFavorites").DropDownItems[0].Text);
+
+                // An error on the UI thread is reported, not dropped.
+                var answers = Answers();
+                typeof(MainForm).Assembly.GetType("Webradio2.Program").GetMethod("AppThreadException", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static)
+                    .Invoke(null, new object[] { form, new System.Threading.ThreadExceptionEventArgs(new InvalidOperationException("menu broke")) });
+                Assert.Contains("menu broke", answers.Single());
             });
         }
 
@@ -85,7 +91,7 @@ namespace Webradio2.Tests
                 {
                     var text = Get<RichTextBox>(dialog, "txtStationUrl");
                     text.Text = asx;
-                    Call(dialog, "txtStationUrl_KeyUp", text, new KeyEventArgs(Keys.Return));
+                    Call(dialog, "txtStationUrl_KeyDown", text, new KeyEventArgs(Keys.Return));
                 });
                 Click(form, "mnuOpenURL_Click");
                 Assert.Equal("Synth City FM", Playing(form).Station);
@@ -96,6 +102,26 @@ namespace Webradio2.Tests
                 Click(form, "mnuOpenURL_Click");
                 Pump(() => Radio(form).GetStationInfo.Station == "Blue Note Lounge");
                 Assert.Equal(0, Radio(form).GetPlaylistLength);
+                Stop(form);
+
+                // Enter on a pasted address, all selected as the dialog shows it, opens that address.
+                string pasted = "http://127.0.0.1:" + Server.Port + "/stream/2002/1";
+                OpenUrl shown = null;
+                When<OpenUrl>(dialog =>
+                {
+                    shown = dialog;
+                    var text = Get<RichTextBox>(dialog, "txtStationUrl");
+                    // The window manager gives a tool window the keyboard once it is clicked.
+                    dialog.Activate();
+                    Pump(() => Form.ActiveForm == dialog);
+                    text.Text = pasted;
+                    text.Focus();
+                    text.SelectAll();
+                    SendKeys.Send("{ENTER}");
+                });
+                Click(form, "mnuOpenURL_Click");
+                Assert.Equal(pasted, shown.GetUrl);
+                Assert.Equal("Swing Street", Playing(form).Station);
                 Stop(form);
 
                 // A local playlist that another program holds open is read.
@@ -185,6 +211,18 @@ namespace Webradio2.Tests
             Ui(() =>
             {
                 MainForm form = Start();
+                // The thumb stands where the value puts it: at the start's 50, and in a new range.
+                var slider = Get<Equalizer.EQSlider>(form, "tbVolume");
+                var thumb = Get<PictureBox>(slider, "pbSlider");
+                Func<bool> placed = () => { int top = thumb.Top; slider.Value = slider.Value; return thumb.Top == top; };
+                Assert.True(placed(), "at the start");
+                slider.Maximum = 200;
+                Assert.True(placed(), "after Maximum");
+                slider.Minimum = -100;
+                Assert.True(placed(), "after Minimum");
+                slider.Minimum = 0;
+                slider.Maximum = 100;
+
                 Get<Button>(form, "buttStation4").PerformClick();
                 Playing(form);
                 Func<int> volume = () => Channel.Get(Radio(form).GetStream).Volume;
