@@ -10,48 +10,48 @@ namespace Webradio2
 	/// </summary>
 	public struct StationInfo
 	{
-		private readonly string stn;
-		private readonly string art;
-		private readonly string tit;
-		private readonly string st;
-		private readonly int br;
-		private readonly string u;
+		private readonly string station;
+		private readonly string artist;
+		private readonly string title;
+		private readonly string streamType;
+		private readonly int bitrate;
+		private readonly string url;
 
 		public StationInfo(string station, string artist, string title, string streamType, int bitrate, string url)
 		{
-			this.stn = station;
-			this.art = artist;
-			this.tit = title;
-			this.st = streamType;
-			this.br = bitrate;
-			this.u = url;
+			this.station = station;
+			this.artist = artist;
+			this.title = title;
+			this.streamType = streamType;
+			this.bitrate = bitrate;
+			this.url = url;
 		}
 		public string Station
 		{
-			get { return stn; }
+			get { return station; }
 		}
 
 		public string Artist
 		{
-			get { return art; }
+			get { return artist; }
 		}
 
 		public string Title
 		{
-			get { return tit; }
+			get { return title; }
 		}
 
 		public string StreamType
 		{
-			get { return st; }
+			get { return streamType; }
 		}
 		public string Bitrate
 		{
-			get { return br.ToString(); }
+			get { return bitrate.ToString(); }
 		}
 		public string Url
 		{
-			get { return u; }
+			get { return url; }
 		}
 	}
 
