@@ -69,8 +69,7 @@ namespace Webradio2
       // GetPresets ends with an Invoke, which needs the window handle to exist. The worker hands
       // it to the UI thread: Mono binds a menu to the thread that builds it.
       CreateHandle();
-      var thr = new Thread(() => Invoke(new ThreadStart(GetPresets)));
-      thr.Start();
+      new Thread(() => Invoke(new ThreadStart(GetPresets))).Start();
 
       ReadFavorites();
     }

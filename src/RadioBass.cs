@@ -258,11 +258,11 @@ namespace Webradio2
 		public void InitAddons()
 		{
 			// load AAC and WMA support
-				int plugin = Un4seen.Bass.Bass.BASS_PluginLoad(this.addonDir + "basswma.dll", 0);
-				int wmaAsx = Un4seen.Bass.Bass.BASS_SetConfig(Un4seen.Bass.BASSConfig.BASS_CONFIG_WMA_ASX, 1);
+				Un4seen.Bass.Bass.BASS_PluginLoad(this.addonDir + "basswma.dll", 0);
+				Un4seen.Bass.Bass.BASS_SetConfig(Un4seen.Bass.BASSConfig.BASS_CONFIG_WMA_ASX, 1);
 				// Value 2 lets BASS follow playlist links when opening both URLs and files.
-				int netPlaylist = Un4seen.Bass.Bass.BASS_SetConfig(Un4seen.Bass.BASSConfig.BASS_CONFIG_NET_PLAYLIST, 2);
-				int aac = Un4seen.Bass.Bass.BASS_PluginLoad(this.addonDir + "bass_aac.dll", 0);
+				Un4seen.Bass.Bass.BASS_SetConfig(Un4seen.Bass.BASSConfig.BASS_CONFIG_NET_PLAYLIST, 2);
+				Un4seen.Bass.Bass.BASS_PluginLoad(this.addonDir + "bass_aac.dll", 0);
 
 		}
         #endregion
@@ -371,8 +371,6 @@ namespace Webradio2
                     buffering = true;
 
                     int length = Bass.BASS_StreamGetFilePosition(bassStream, BASSStreamFilePosition.BASS_FILEPOS_END);
-                    int istat = Bass.BASS_ErrorGetCode();
-                    BASSErrorCode neugiergier = (BASSErrorCode)Bass.BASS_ErrorGetCode();
                     // -1 also comes back for handle 0 after a failed create, so the loop ends.
                     if (length == -1)
                         break; // thats not a connected stream, so break

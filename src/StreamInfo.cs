@@ -82,7 +82,7 @@ namespace Webradio2
 			artist = String.Empty;
 			title = String.Empty;
 			
-			bool res = BassTags.BASS_TAG_GetFromURL(stream, tags);
+			BassTags.BASS_TAG_GetFromURL(stream, tags);
 
 			title = tags.title;
 			artist = tags.artist;

@@ -17,7 +17,7 @@ namespace Un4seen.Bass.AddOn.Enc
         public static int BASS_Encode_Start(int handle, string commandLine, int flags, object proc, int user)
         {
             Channel c = Channel.Get(handle);
-            if (c == null) return Bass.Fail(BASSErrorCode.BASS_ERROR_HANDLE);
+            if (c == null) return 0;
             if (Path.DirectorySeparatorChar != '\\') commandLine = commandLine.Replace('\\', Path.DirectorySeparatorChar);
             commandLine = commandLine.Trim();
             string program, arguments;
@@ -43,7 +43,7 @@ namespace Un4seen.Bass.AddOn.Enc
             }
             catch (Exception)
             {
-                return Bass.Fail(BASSErrorCode.BASS_ERROR_FILEOPEN);
+                return 0;
             }
         }
 
