@@ -1278,14 +1278,14 @@ namespace Webradio2
 
             if (_ok)
             {
-                _eq.lFreq = (int) frq;
+                _eq.lFreq = frq;
                 _eq.fBandwidth = 1f;
                 _eq.fGain = 0f;
 
                 for (int i = 0; i < EQ_CenterFreq.Length; i++)
                 {
                     _eq.lBand = i;
-                    _eq.lFreq = (int) frq;
+                    _eq.lFreq = frq;
                     _eq.fBandwidth = 1f;
                     _eq.fCenter = EQ_CenterFreq[i];
                     _ok &= BassFx.BASS_FX_DSP_SetParameters(stream, _eq);

@@ -59,7 +59,7 @@ namespace Webradio2
       hideBassTimer.Enabled = true;
 
       radioBass.InitAddons();
-      pbVolume.Image = (Image)radioBass.SetVolume(tbVolume.Value);
+      pbVolume.Image = radioBass.SetVolume(tbVolume.Value);
       toggleMuteToolStripMenuItem.Image = pbVolume.Image;
       updateTimer.Enabled = true;
 
@@ -186,7 +186,7 @@ namespace Webradio2
 
     private void tbVolume_ValueChanged(object sender, EventArgs e)
     {
-      pbVolume.Image = (Image)radioBass.SetVolume(tbVolume.Value);
+      pbVolume.Image = radioBass.SetVolume(tbVolume.Value);
       toggleMuteToolStripMenuItem.Image = pbVolume.Image;
     }
 
@@ -208,7 +208,7 @@ namespace Webradio2
       else
       {
         tbVolume.Enabled = true;
-        pbVolume.Image = (Image)radioBass.SetVolume(tbVolume.Value);
+        pbVolume.Image = radioBass.SetVolume(tbVolume.Value);
         toggleMuteToolStripMenuItem.Image = pbVolume.Image;
       }
     }

@@ -125,10 +125,10 @@ namespace Webradio2
             // size 12 gives 100 - 2*12 = 76.
             int x = Convert.ToInt32((size.Width / 2) - ((SecondsToHMSString(streamPos).Length / 2) * (font_big.Size)));
             // Centres the text on the three-quarter line; height 100 puts its middle at y 75.
-            int y = Convert.ToInt32((((size.Height / 4) * 3) - font_big.Height / 2));
+            int y = ((size.Height / 4) * 3) - font_big.Height / 2;
 
             using (Brush dim = new SolidBrush(Color.FromArgb(130, Color.Black)))
-                g.FillRectangle(dim, new Rectangle(x, y, Convert.ToInt32(SecondsToHMSString(streamPos).Length * font_big.Size), Convert.ToInt32(font_big.Height)));
+                g.FillRectangle(dim, new Rectangle(x, y, Convert.ToInt32(SecondsToHMSString(streamPos).Length * font_big.Size), font_big.Height));
             g.DrawString(SecondsToHMSString(streamPos), font_big, Brushes.White, new Point(x, y));
         }
 

@@ -261,14 +261,14 @@ namespace Webradio2.Equalizer
             // keep their defaults and only the gains are sent by setEQ.
             if (result)
             {
-                _eq.lFreq = (int)sampleRate;
+                _eq.lFreq = sampleRate;
                 _eq.fBandwidth = 1;
                 _eq.fGain = 0;
 
                 for (int i = 0; i < EQ_CenterFreq.Length; i++)
                 {
                     _eq.lBand = i;
-                    _eq.lFreq = (int)sampleRate;
+                    _eq.lFreq = sampleRate;
                     _eq.fBandwidth = 1;
                     _eq.fCenter =  EQ_CenterFreq[i];
                     // BandWidth und lFreq sind auch noch verfügbar
