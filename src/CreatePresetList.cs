@@ -309,10 +309,10 @@ namespace Webradio2 {
 				// WebClient is used here to open a local path; any error, including a genre
 				// without an id, gives null.
 				Stream stream = client.OpenRead(settingFile);
-                XmlDocument xmlPlayList = new XmlDocument();
-                xmlPlayList.XmlResolver = null;
-                using (stream) xmlPlayList.Load(stream);
-                XmlNodeList nodeList = xmlPlayList.GetElementsByTagName("genre");
+                XmlDocument xmlSettings = new XmlDocument();
+                xmlSettings.XmlResolver = null;
+                using (stream) xmlSettings.Load(stream);
+                XmlNodeList nodeList = xmlSettings.GetElementsByTagName("genre");
 				string[] genres = new string[nodeList.Count];
 				for(int i=0; i<nodeList.Count; i++) {
 					// Add Nodes to genres

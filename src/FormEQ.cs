@@ -826,18 +826,18 @@ namespace Webradio2
                 // The input needs at least ten fields. Fewer throws IndexOutOfRangeException, and
                 // a non-integer field throws FormatException. Bands assigned before the failure
                 // keep their new values. Any extra fields are ignored.
-                string[] sep = value.Split(';');
+                string[] values = value.Split(';');
 
-                EQ1Value = int.Parse(sep[0]);
-                EQ2Value = int.Parse(sep[1]);
-                EQ3Value = int.Parse(sep[2]);
-                EQ4Value = int.Parse(sep[3]);
-                EQ5Value = int.Parse(sep[4]);
-                EQ6Value = int.Parse(sep[5]);
-                EQ7Value = int.Parse(sep[6]);
-                EQ8Value = int.Parse(sep[7]);
-                EQ9Value = int.Parse(sep[8]);
-                EQ10Value = int.Parse(sep[9]);
+                EQ1Value = int.Parse(values[0]);
+                EQ2Value = int.Parse(values[1]);
+                EQ3Value = int.Parse(values[2]);
+                EQ4Value = int.Parse(values[3]);
+                EQ5Value = int.Parse(values[4]);
+                EQ6Value = int.Parse(values[5]);
+                EQ7Value = int.Parse(values[6]);
+                EQ8Value = int.Parse(values[7]);
+                EQ9Value = int.Parse(values[8]);
+                EQ10Value = int.Parse(values[9]);
             }
         }
 
@@ -1308,9 +1308,9 @@ namespace Webradio2
         {
             bool _ok = true;
 
-            for (int gt = 0; gt < 10; gt++)
+            for (int band = 0; band < 10; band++)
             {
-                _ok &= UpdateEQ(gt, 0);
+                _ok &= UpdateEQ(band, 0);
             }
             return _ok;
         }

@@ -164,12 +164,12 @@ namespace Webradio2
                 myXmlDocument.XmlResolver = null;
                 myXmlDocument.Load(this.settingFile);
 
-                System.Xml.XmlNodeList webSite = myXmlDocument.GetElementsByTagName("proxy");
+                System.Xml.XmlNodeList proxyNodes = myXmlDocument.GetElementsByTagName("proxy");
 
                 // Without a proxy element the previous value stays, which is empty on a new form.
-                if (webSite.Count > 0)
+                if (proxyNodes.Count > 0)
                 {
-                    this.connectionString = webSite[0].Attributes["conString"].InnerText;
+                    this.connectionString = proxyNodes[0].Attributes["conString"].InnerText;
                 }
             }
             // The text box is filled even when no file exists, so it always mirrors

@@ -274,37 +274,37 @@ namespace Webradio2
       {
         string genreName = xmlGenre.Attributes.GetNamedItem("name").Value;
 
-        var tsMenuItem1 = new ToolStripMenuItem(string.Empty) {DropDown = {MaximumSize = new Size(300, 400)}};
-        tsMenuItem1.Text = genreName;
+        var genreItem = new ToolStripMenuItem(string.Empty) {DropDown = {MaximumSize = new Size(300, 400)}};
+        genreItem.Text = genreName;
 
         foreach (XmlNode xmlRadioNode in xmlGenre.ChildNodes)
         {
-          var tsMenuItem2 = new ToolStripMenuItem(string.Empty);
+          var stationItem = new ToolStripMenuItem(string.Empty);
 
           string stationName = xmlRadioNode.Attributes.GetNamedItem("name").Value;
 
           // Menu text is cut to 50 characters. The full name stays in Tag[0], which
           // Favorite_MouseEnter shows as the tooltip.
-          tsMenuItem2.Text = stationName.Length > 50 ? stationName.Substring(0, 50) : stationName;
+          stationItem.Text = stationName.Length > 50 ? stationName.Substring(0, 50) : stationName;
           string stationId = "http://shoutcast.com/sbin/shoutcast-playlist.pls?rn=" + xmlRadioNode.Attributes.GetNamedItem("id").Value;
           // Tag is a string array of { name, url }. PresetItem_Click, favoriteItem_Click and
           // SaveFavorites all index it as [0] and [1].
-          tsMenuItem2.Tag = new[] {stationName, stationId};
-          tsMenuItem2.MouseDown += presetItem_MouseDown;
-          tsMenuItem2.MouseUp += presetItem_MouseUp;
-          tsMenuItem2.MouseEnter += Favorite_MouseEnter;
-          tsMenuItem2.Click += PresetItem_Click;
+          stationItem.Tag = new[] {stationName, stationId};
+          stationItem.MouseDown += presetItem_MouseDown;
+          stationItem.MouseUp += presetItem_MouseUp;
+          stationItem.MouseEnter += Favorite_MouseEnter;
+          stationItem.Click += PresetItem_Click;
 
           // Text is empty only when the name attribute is empty. Such stations are skipped, so a
           // genre can end up as an empty submenu.
-          if(!tsMenuItem2.Text.Equals(string.Empty) && tsMenuItem2.Tag != null)
+          if(!stationItem.Text.Equals(string.Empty) && stationItem.Tag != null)
           {
-            tsMenuItem1.DropDown.ContextMenu = preMenu;
-            tsMenuItem1.DropDownItems.Add(tsMenuItem2);
+            genreItem.DropDown.ContextMenu = preMenu;
+            genreItem.DropDownItems.Add(stationItem);
           }
         }
 
-        tsmenu.Items.Add(tsMenuItem1);
+        tsmenu.Items.Add(genreItem);
       }
 
       // Invoke on the UI thread runs the enable at once.

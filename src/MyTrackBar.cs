@@ -20,7 +20,7 @@ namespace Webradio2
 		private decimal PercentValue;
 		private decimal startY;
 		private Point aLoc;
-		private EventHandler d;
+		private EventHandler valueChanged;
 		private LinearGradientBrush paintBrush;
 		private Rectangle rec;
 		private Rectangle thumbRect;
@@ -175,8 +175,8 @@ namespace Webradio2
 					// The cast truncates. With min 10, max 20 and 75%, the result is 20 - 0.25 *
 					// 10 = 17.5, which becomes 17.
 					trackerValue = (int)(maxValue - ((100 - PercentValue)/100 * (maxValue - minValue)));
-					if (d != null)
-						d(this, new EventArgs());
+					if (valueChanged != null)
+						valueChanged(this, new EventArgs());
 				}
 				// This is updated even when the move is refused, so the next delta is measured
 				// from the pointer's current position.
@@ -220,8 +220,8 @@ namespace Webradio2
 					setSlideMarker();
 					// ValueChanged fires on every accepted assignment, even when the value does
 					// not change.
-					if (d != null)
-						d(this, new EventArgs());
+					if (valueChanged != null)
+						valueChanged(this, new EventArgs());
                     this.Invalidate();
 				}
 				else
@@ -409,9 +409,9 @@ namespace Webradio2
 		{
 			// Add and remove lock the instance, so concurrent subscriptions do not lose a handler.
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-			add { d += value; }
+			add { valueChanged += value; }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-			remove { d -= value; }
+			remove { valueChanged -= value; }
 		}
 
 		///////////////////////////////////////////////////////////////////////

@@ -27,7 +27,7 @@ namespace Webradio2
         /// <summary>
         /// InitBass checks this path before any BASS call and ends the process if it is missing.
         /// </summary>
-        private readonly string rootDir = string.Format("{0}\\bass.dll", Application.StartupPath);
+        private readonly string bassDllPath = string.Format("{0}\\bass.dll", Application.StartupPath);
         private readonly string addonDir = string.Format("{0}\\add-ons\\", Application.StartupPath);
 
         // proxy var
@@ -224,7 +224,7 @@ namespace Webradio2
         #region Inits Bass
         public void InitBass()
         {
-            if(File.Exists(rootDir))
+            if(File.Exists(bassDllPath))
             {
                 // initialize default output device
                 if (!Un4seen.Bass.Bass.BASS_Init(-1, 44100, Un4seen.Bass.BASSInit.BASS_DEVICE_DEFAULT, 0, null))

@@ -44,10 +44,10 @@ namespace Webradio2
                         switch (n.Name.ToLower())
                         {
                             case "position":
-                                int ID;
+                                int position;
                                 // A position that is not a number leaves 0.
-                                int.TryParse(n.InnerText, out ID);
-                                station.Position = ID;
+                                int.TryParse(n.InnerText, out position);
+                                station.Position = position;
                                 break;
 
                             case "name":

@@ -44,11 +44,11 @@ namespace Webradio2
                 // add visual stream
                 if (style != VisualStyle.None)
                 {
-                    Image img2 = GetSpectrum(stream, style, size.Width, size.Height);
-                    if (img2 != null)
+                    Image spectrum = GetSpectrum(stream, style, size.Width, size.Height);
+                    if (spectrum != null)
                     {
-                        g.DrawImage(img2, 4, size.Height / 2);
-                        img2.Dispose();
+                        g.DrawImage(spectrum, 4, size.Height / 2);
+                        spectrum.Dispose();
                     }
 
                 }

@@ -12,7 +12,7 @@ namespace Webradio2 {
 	/// </summary>
 	internal class Record {
 		// LAME encoder
-		private EncoderLAME l;
+		private EncoderLAME lame;
 		// Directory Paths
 		private readonly string recDir = Application.StartupPath + @"\recordings\";
 		private readonly string encoderDir = Application.StartupPath + @"\encoders\";
@@ -81,7 +81,7 @@ namespace Webradio2 {
 		/// whichever encoder was started.
 		/// </summary>
 		public void Stop(int stream) {
-			if(l != null) l.Stop();
+			if(lame != null) lame.Stop();
 			if(BassEnc.BASS_Encode_IsActive(stream) == 1) BassEnc.BASS_Encode_Stop(stream);
 			recording = false;
 		}
@@ -90,24 +90,24 @@ namespace Webradio2 {
 			FormRecSettings frmRec = new FormRecSettings(refGUI);
 			// A bitrate of -1 means the LAME settings were never saved.
 			if(frmRec.Lame_bitrate != -1) {
-				l = new EncoderLAME(stream);
-				l.EncoderDirectory = encoderDir;
+				lame = new EncoderLAME(stream);
+				lame.EncoderDirectory = encoderDir;
 				// Test if Lame encoder exists
-				if(l.EncoderExists) {
+				if(lame.EncoderExists) {
 					// Null input file makes the encoder take its data from the stream handle given
 					// above.
-					l.InputFile = null;
-					l.OutputFile = recDir + string.Format("{0}.mp3", recName);
+					lame.InputFile = null;
+					lame.OutputFile = recDir + string.Format("{0}.mp3", recName);
 
 					// Set selected lame target
 					switch(frmRec.GetLameTarget()) {
-						case "bitrate": l.LAME_Bitrate = frmRec.Lame_bitrate; break;
-						case "quality": l.LAME_Quality = frmRec.Lame_quality; break;
+						case "bitrate": lame.LAME_Bitrate = frmRec.Lame_bitrate; break;
+						case "quality": lame.LAME_Quality = frmRec.Lame_quality; break;
 					}
 					// change channel mode according to settings
-					l.LAME_Mode = frmRec.Lame_mode;
+					lame.LAME_Mode = frmRec.Lame_mode;
 					// Start encoder
-					recording = l.Start(null, 0);
+					recording = lame.Start(null, 0);
 				}
 				else { MessageBox.Show(err_LameMissing, "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand); recording = false; }
 			} 
@@ -189,8 +189,8 @@ namespace Webradio2 {
 		/// Removes the characters not allowed in Windows file names; other text is left as is.
 		/// </summary>
 		private static string CleanString(string s) {
-			string cmp = @"\/:*?""<>|";
-			foreach(char c in cmp) { s = s.Replace(c.ToString(), ""); }
+			string invalidChars = @"\/:*?""<>|";
+			foreach(char c in invalidChars) { s = s.Replace(c.ToString(), ""); }
 			return s;
 		}
         

@@ -130,7 +130,7 @@ namespace Webradio2.Equalizer
         /// </summary>
         float[] pre_EQ;
 
-        int maxWidth;
+        int minWidth;
         int minHeight;
 
         public Equalizer2()
@@ -145,9 +145,9 @@ namespace Webradio2.Equalizer
         private void setSize()
         {
             // Matches the designer size of 285 x 96, so the fixed slider layout is never clipped.
-            maxWidth = 285;
+            minWidth = 285;
             minHeight = 96;
-            this.MinimumSize = new Size(maxWidth, minHeight);
+            this.MinimumSize = new Size(minWidth, minHeight);
         }
 
 

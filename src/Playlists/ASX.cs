@@ -61,18 +61,18 @@ namespace Webradio2.Playlists
 
                         try
                         {
-                            string filename1;
+                            string href;
                             try
                             {
-                                filename1 = node.Attributes.GetNamedItem("href").Value;
+                                href = node.Attributes.GetNamedItem("href").Value;
                             }
                             catch
                             {
                                 // A missing "href" makes GetNamedItem return null and .Value
                                 // throw, which lands here to try "HREF".
-                                filename1 = node.Attributes.GetNamedItem("HREF").Value;
+                                href = node.Attributes.GetNamedItem("HREF").Value;
                             }
-                            filenames[i] = filename1;
+                            filenames[i] = href;
                         }
                         catch
                         {
