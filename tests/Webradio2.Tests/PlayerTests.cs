@@ -176,10 +176,13 @@ namespace Webradio2.Tests
                 string m3u = Path.Combine(Dir, "finite.m3u");
                 string file = "http://127.0.0.1:" + Server.Port + "/file/song.mp3";
                 File.WriteAllText(m3u, "#EXTM3U\n" + file + "\n" + file + "\n");
+                // Only the test's ticks move on, once it has read the length, so the timer's own
+                // tick can't move on unseen.
+                Get<System.Windows.Forms.Timer>(form, "updateTimer").Stop();
                 Call(form, "LoadStation", m3u);
                 Assert.Equal(PlayerStatus.Playing, radio.GetPlayerStatus);
                 int length = 0;
-                Pump(() => { length = Math.Max(length, radio.GetStreamLength); Click(form, "updateTimer_Tick"); return radio.GetPlaylistPos == 2; }, 15000);
+                Pump(() => { length = Math.Max(length, radio.GetStreamLength); if (length > 0) Click(form, "updateTimer_Tick"); return radio.GetPlaylistPos == 2; }, 15000);
                 Assert.Equal(6, length);
                 Stop(form);
             });
