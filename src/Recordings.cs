@@ -66,6 +66,7 @@ namespace Webradio2
 			// renamed files.
 			files = new System.Collections.ArrayList();
 			lvFiles.Items.Clear();
+			if (!Directory.Exists(recDir)) Directory.CreateDirectory(recDir);
 			GetFiles(recDir);
 			foreach (string s in files)
 				lvFiles.Items.Add(new ListViewItem(new String [] {new FileInfo(s).Name, new FileInfo(s).Length/1024 + " KB"}));			

@@ -185,6 +185,22 @@ namespace Webradio2.Tests
             Ui(() =>
             {
                 MainForm form = Start();
+                // Before the first recording there is no folder: the list is empty, the playback
+                // buttons are disabled, and no error reaches the UI thread's handler.
+                Exception error = null;
+                System.Threading.ThreadExceptionEventHandler report = (s, e) => error = e.Exception;
+                Application.ThreadException += report;
+                bool emptyAndDisabled = false;
+                When<Recordings>(dialog =>
+                {
+                    emptyAndDisabled = Get<ListView>(dialog, "lvFiles").Items.Count == 0 && !Get<Panel>(dialog, "pnlPlaybackControls").Enabled;
+                    dialog.Close();
+                });
+                Click(form, "mnuMyRecordings_Click");
+                Application.ThreadException -= report;
+                Assert.Null(error);
+                Assert.True(emptyAndDisabled);
+
                 Directory.CreateDirectory(Path.Combine(RecDir, "old"));
                 System.Diagnostics.Process.Start("sox", "-n -r 44100 -c 1 " + Path.Combine(RecDir, "a.ogg") + " synth 3 sine 440").WaitForExit();
                 File.Copy(Path.Combine(Dir, "loop.mp3"), Path.Combine(RecDir, "old", "quarry.mp3"));
